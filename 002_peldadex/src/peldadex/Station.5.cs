@@ -4,10 +4,7 @@ using System.IO;
 using System.Windows.Forms;
 using AdvancedTableDLL;
 using GALROTRA.Ports;
-using XPTable;
-using XPTable.EventArgs;
 using XPTable.Events;
-using XPTable.Sorting;
 using XPTable.Models;
 
 using GALROTRA.Beast.Protocol;

@@ -9,11 +9,8 @@ using GALROTRA.Ports;
 using BlueActivity.Controls;
 using ZedGraph;
 using GALROTRA.Reports;
-using XPTable.Editors;
 using XPTable.Events;
 using XPTable.Models;
-using XPTable.Renderers;
-using XPTable.Sorting;
 
 namespace peldadex
 {

@@ -7,7 +7,6 @@ using System.Media;
 using System.Diagnostics;
 using System.Reflection;
 using System.Linq;
-using XPTable.Editors;
 using XPTable.Events;
 using XPTable.Models;
 using System.Xml.XPath;

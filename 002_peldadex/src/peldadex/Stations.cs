@@ -16,11 +16,8 @@ using peldadex.Forms;
 using Repository.Domain;
 using Repository.Helpers;
 using peldadex.Charting;
-using XPTable;
 using XPTable.Events;
 using XPTable.Models;
-using XPTable.Renderers;
-using XPTable.Editors;
 
 namespace peldadex
 {
