@@ -545,7 +545,7 @@ namespace peldadex
                 if ((int)args.HardwareUnit == (int)E_UnitTypes.MICRO)
                 {
                 }
-                if ((int)args.HardwareUnit == (int)E_UnitTypes.S4)
+                if ((int)args.HardwareUnit == (int)E_UnitTypes.S4 || (int)args.HardwareUnit == (int)E_UnitTypes.TIGER)
                 {
                     myStation.chbEccVel.Invoke((MethodInvoker)(() => myStation.chbEccVel.Visible = true));
                     myStation.chbRestTime.Invoke((MethodInvoker)(() => myStation.chbRestTime.Visible = true));
