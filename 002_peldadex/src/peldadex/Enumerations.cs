@@ -29,7 +29,8 @@ namespace peldadex
         /// stored value.
         /// </summary>
         E_MC_LoadUnits_KG,
-        E_MC_LoadUnits_LBS
+        E_MC_LoadUnits_LBS,
+        LB = E_MC_LoadUnits_LBS
     }
 
 }

@@ -8,7 +8,6 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using peldadex;
-using peldadex.Timer;
 using peldadex;
 using peldadex.Classes;
 using peldadex.Events;
@@ -608,7 +607,7 @@ namespace peldadex
             if (protocol.IsOpen == true)
             {
                 protocol.PingRequest();                   // unit type checking on statuschanged enumerate
-                MainForm.mainForm.FillPortCombo(bReset: false, fromOpened: false);
+                MainForm.mainForm.FillPortCombo(doGetAvailablePorts: false, isRefreshReq: false);
                 isMessageBoxNeeded = true;  
             }
 
@@ -842,7 +841,7 @@ namespace peldadex
             ctx = ContextRegistry.GetContext();
 
             //Power + vbt
-            lblMeasuredUnits.Text = this.powerUnitStr;
+            lblMeasuredUnits.Text = powerUnitStr;
 
             //Vytovrim si poznamkovy priestor
             noteForm = new NoteForm();

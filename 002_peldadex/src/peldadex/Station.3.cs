@@ -498,7 +498,7 @@ namespace peldadex
                     newReps = 0;
                     try
                     {
-                        fileNameTemp = (new FilePELDADEX()).SaveToFile(cmbTraineeText, cmbExcersiseText, cmbSportText, Loaded, loadUnitStrShort, noteForm.txbNoteText,
+                        fileNameTemp = (new FilePELDADEX()).SaveToFile(cmbTraineeText, cmbExcersiseText, cmbSportText, Loaded, loadUnitStrShort, noteForm.txbNote.Text,
                             Filter, AudioLimitMin, AudioLimitMax, VelVBTLimitMin, VelVBTLimitMax, nudTargetVel.Value, PartialRangePercent, dsStationValues.Tables["dtLstvTable"], 
                             isCircTrain, circTrainTime, chbVBT.Checked);
 

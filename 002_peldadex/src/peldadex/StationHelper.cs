@@ -20,7 +20,7 @@ namespace peldadex
         /// The Desktop key is opened with write access when the type is first used, so the setter
         /// below can store ScreenSaveActive.
         /// </summary>
-        private static RegistryKey _regkeyScreenSaver = Registry.CurrentUser.OpenSubKey("Control Panel").OpenSubKey("Desktop", true);
+        private static RegistryKey _regkeyScreenSaver = Registry.CurrentUser.CreateSubKey("Control Panel\\Desktop");
 
         [DllImport("user32.dll", EntryPoint = "SetForegroundWindow")]
         private static extern bool SetForegroundWindow(IntPtr hWnd);

@@ -23,7 +23,6 @@ namespace peldadex
 {
     public partial class Station : UserControl
     {
-        public ComboBox cmbTrainee;
 
         public void SetShowPeakForce()
         {

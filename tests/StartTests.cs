@@ -1,0 +1,35 @@
+using System;
+using System.Drawing;
+using System.IO;
+using peldadex;
+using Xunit;
+
+public class StartTests
+{
+    [Fact]
+    public void LanguageFileAndConfigRoundTrip()
+    {
+        // The language file ships beside the program and is opened from the working folder.
+        Directory.SetCurrentDirectory(AppDomain.CurrentDomain.BaseDirectory);
+        Program.LoadLanguageFile();
+        Assert.Equal("English", Program.GetLngString(LanguageForm.FIRST_LANGUAGE_LINE));
+        Assert.Equal("REFRESH USB", Program.GetLngString(LanguageForm.REFRESH_USB_LINE));
+        Assert.Equal("???", Program.GetLngString(LanguageForm.TARGET_VELOCITY_LINE + 1));
+
+        Config.cfgFile = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".cfg");
+        Config.languageIndex = 0;
+        Config.xPosPicturesForm = 120;
+        Config.heightSizePicturesForm = 480;
+        Config.xPosFormGraphs = 2000;
+        Program.SaveConfig();
+        Config.xPosPicturesForm = Config.heightSizePicturesForm = -1;
+
+        Program.ReadConfig(false, new Rectangle(0, 0, 1600, 1000));
+        File.Delete(Config.cfgFile);
+
+        Assert.Equal(120, Config.xPosPicturesForm);
+        Assert.Equal(480, Config.heightSizePicturesForm);
+        // A position beyond the screen is put back to 0.
+        Assert.Equal(0, Config.xPosFormGraphs);
+    }
+}
