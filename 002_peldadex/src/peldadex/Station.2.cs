@@ -21,7 +21,6 @@ using peldadex.Classes.ZedGraph.CurveItemEx;
 using peldadex.Classes.Internals;
 using peldadex.Classes.ZedGraph.Framework;
 using peldadex.Classes.Internals.Defaults;
-using Spring;
 using Spring.Context;
 using Spring.Context.Support;
 using GALROTRA.Beast.Protocol.Events.Tiger;

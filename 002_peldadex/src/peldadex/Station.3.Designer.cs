@@ -1,6 +1,5 @@
 using GALROTRA.Beast.Protocol;
 using GALROTRA.Ports;
-using MMB.Winforms;
 using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Drawing2D;

@@ -16,7 +16,6 @@ using Repository.Domain;
 using Spring.Context.Support;
 using Spring.Context;
 using System.Data.SqlTypes;
-using HWIDProtect;
 using peldadex.Forms;
 using peldadex.Charting;
 using Repository.Domain.Non;

@@ -2,13 +2,11 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
-using AdvancedTableDLL;
 using GALROTRA.Ports;
 using XPTable.Events;
 using XPTable.Models;
 
 using GALROTRA.Beast.Protocol;
-using Excel = Microsoft.Office.Interop.Excel;
 using Common.Logging;
 using GALROTRA.Controls;
 using System.Linq;

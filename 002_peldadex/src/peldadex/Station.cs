@@ -18,7 +18,6 @@ using System.Timers;
 using peldadex.Classes;
 using peldadex.Events;
 
-using BlueActivity.Library;
 
 using Common.Logging;
 
@@ -30,7 +29,6 @@ using Repository.Helpers;
 using GALROTRA.Reports;
 using System.Data.SQLite;
 using System.Net.NetworkInformation;
-using Spring.Core.TypeResolution;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Runtime.InteropServices.ComTypes;
 using System.Net.Mail;
