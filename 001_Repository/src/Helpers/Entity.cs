@@ -102,7 +102,7 @@ public static class Entity
                 object[] loadedState = entry.LoadedState;
 
 
-                object[] currentState = persister.GetPropertyValues(entity, sessionImplementor.EntityMode);
+                object[] currentState = persister.GetPropertyValues(entity);
 
                 // FindDirty compares the current property values with the values captured at load
                 // time and returns null when nothing differs, so null means clean.
