@@ -352,9 +352,9 @@ namespace peldadex
                 return;
             try
             {
-                // The TraineeCmb item from the combo is updated in place and written back;
+                // The stored person is loaded (keeping its picture) and written back;
                 // unparseable numbers are stored as 0 because TryParse leaves tmp at 0.
-                Trainee trainee = (TraineeCmb)cmbTrainee.SelectedItem;
+                Trainee trainee = TraineeRepo.GetByPK(((TraineeCmb)cmbTrainee.SelectedItem).N_MAN_ID);
                 double tmp; 
                 double.TryParse(this.txbHeight1.Text, out tmp);
                 trainee.N_HEIGHT1 = tmp; 

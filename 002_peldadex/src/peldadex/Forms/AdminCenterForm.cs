@@ -5,7 +5,6 @@ using System.Management;
 using System.Timers;
 using Repository.Domain;
 using Repository.Helpers;
-using peldadex.Helpers;
 using Spring.Context;
 using Spring.Context.Support;
 using log4net;
