@@ -31,8 +31,8 @@ namespace Repository.Helpers
             Map(x => x.N_HEIGHT2);
             Map(x => x.B_ISMETRIC);
             Map(x => x.D_BIRTH);
-            Map(x => x.IB_NUMBER).UniqueKey("UK_MANS_IB");
-            References(x => x.N_GROUP_ID).Column("N_GROUP_ID").UniqueKey("UK_MANS_IB").Not.LazyLoad();
+            Map(x => x.IB_NUMBER);
+            References(x => x.N_GROUP_ID).Column("N_GROUP_ID").Not.LazyLoad();
             Map(x => x.B_PICTURE).Length(int.MaxValue);
         }
     }

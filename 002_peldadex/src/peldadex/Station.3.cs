@@ -10,7 +10,6 @@ using GALROTRA.Beast.Protocol.Messages.Tiger;
 using System.Globalization;
 using GALROTRA.Beast.Protocol;
 using ZedGraph;
-using Repository.Domain.Live;
 using System.Drawing;
 using Repository.Domain;
 using Spring.Context.Support;
@@ -18,7 +17,6 @@ using Spring.Context;
 using System.Data.SqlTypes;
 using peldadex.Forms;
 using peldadex.Charting;
-using Repository.Domain.Non;
 
 #endregion
 
