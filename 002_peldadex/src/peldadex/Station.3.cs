@@ -211,7 +211,7 @@ namespace peldadex
                                 CompetitionForm.competitors[competitorIdx] = c;
                                 // Showing the form goes through Invoke because AddRep can run off
                                 // the UI thread.
-                                MainForm.mainForm.competitionForm.Invoke(new MethodInvoker(() => MainForm.mainForm.competitionForm.Show()));
+                                MainForm.mainForm.competitionForm.Invoke(new MethodInvoker(() => { MainForm.mainForm.competitionForm.UpdateFromData(); MainForm.mainForm.competitionForm.Show(); }));
                                 MainForm.mainForm.competitionForm.Invalidate();
                             }
                         }
