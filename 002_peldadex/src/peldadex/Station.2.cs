@@ -830,6 +830,7 @@ namespace peldadex
 
             //Initializing all the visible elements
             InitializeComponent();
+            CreateHandle();
 
             //nasatvim okraje pre 2hl graf
             zgcOneGraph.MasterPane.Margin.All = (float)(10);
