@@ -282,7 +282,7 @@ namespace peldadex
                 {
                     // The console is opened only in development mode, and consoleReady records
                     // whether AllocConsole succeeded.
-                    consoleReady = AllocConsole();
+                    try { consoleReady = AllocConsole(); } catch (DllNotFoundException) { }
                 } 
 
                 Application.Run(new MainForm());                
