@@ -18,14 +18,11 @@ using GALROTRA.Beast.Protocol.Events;
 using peldadex.Charting;
 using ZedGraph;
 using peldadex.Classes.ZedGraph.CurveItemEx;
-using peldadex.Classes.Internals;
 using peldadex.Classes.ZedGraph.Framework;
-using peldadex.Classes.Internals.Defaults;
 using Spring.Context;
 using Spring.Context.Support;
 using GALROTRA.Beast.Protocol.Events.Tiger;
 using GALROTRA.Ports;
-using GALROTRA.Common;
 using System.Reflection;
 
 namespace peldadex

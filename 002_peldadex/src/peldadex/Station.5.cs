@@ -8,7 +8,6 @@ using XPTable.Models;
 
 using GALROTRA.Beast.Protocol;
 using Common.Logging;
-using GALROTRA.Controls;
 using System.Linq;
 using GALROTRA.Reports;
 using peldadex.Classes;
