@@ -17,8 +17,6 @@ using GALROTRA.Beast.Protocol.Messages.Tiger;
 using GALROTRA.Beast.Protocol.Events;
 using peldadex.Charting;
 using ZedGraph;
-using peldadex.Classes.ZedGraph.CurveItemEx;
-using peldadex.Classes.ZedGraph.Framework;
 using Spring.Context;
 using Spring.Context.Support;
 using GALROTRA.Beast.Protocol.Events.Tiger;

@@ -791,7 +791,7 @@ namespace peldadex
         private void ResetChart(ZedGraphControl i_z)
         {
             requestNewFrozenTime = true;
-            i_z.MasterPane.Title.Text                               = Chart.C_GRAPH_TITLE;
+            i_z.MasterPane.Title.Text                               = Charting.Chart.C_GRAPH_TITLE;
             if(i_z.GraphPane != null)
             {
                 i_z.GraphPane.GraphObjList.Clear();

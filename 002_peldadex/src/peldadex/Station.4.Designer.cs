@@ -771,7 +771,6 @@ namespace peldadex {
             this.zgcOneGraph.IsSynchronizeXAxes = true;
             this.zgcOneGraph.IsSynchronizeYAxes = true;
             this.zgcOneGraph.IsZoomOnMouseCenter = true;
-            this.zgcOneGraph.LastTooltipValues = null;
             this.zgcOneGraph.Location = new System.Drawing.Point(0, 385);
             this.zgcOneGraph.Margin = new System.Windows.Forms.Padding(2);
             this.zgcOneGraph.Name = "zgcOneGraph";

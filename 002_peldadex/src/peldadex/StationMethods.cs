@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using BlueActivity.Controls;
 using XPTable.Models;
 using ZedGraph;
+using Label = System.Windows.Forms.Label;
 
 namespace peldadex
 {

@@ -7,7 +7,6 @@ using System.Data;
 using System.Globalization;
 using System.Drawing;
 
-using LineStyle = ZedGraph.LineStyle;
 using BlueActivity.Controls;
 using ZedGraph;
 using Common.Logging;
@@ -687,9 +686,9 @@ namespace peldadex
         }
         #endregion
 
-        private string zgc1_PointValueEvent(ZedGraphControl sender, GraphPane i_pane, CurveItem i_curve, int i_pt, Point mousePt)
+        private string zgc1_PointValueEvent(ZedGraphControl sender, GraphPane i_pane, CurveItem i_curve, int i_pt)
         {
-            return PointValueEvent(sender, i_pane, i_curve, i_pt, mousePt);
+            return PointValueEvent(sender, i_pane, i_curve, i_pt, sender.PointToClient(Control.MousePosition));
         }
 
         public string PointValueEvent(ZedGraphControl sender, GraphPane i_pane, CurveItem i_curve, int i_pt, Point mousePt)
@@ -743,12 +742,11 @@ namespace peldadex
                     iClosest = selectedTable.Rows.Count - 1;
                 }
 
-                sender.MasterPane.indexBobula = iClosest;
 
                 string fourFormat; if (this.rbDisplacement.Checked) fourFormat = "f2"; else fourFormat = "f3";
 
                 // Only panes 0 to 2 get a tooltip; other panes fall through and return null.
-                if ((i_pane.Id >= 0) && (i_pane.Id <= 2))
+                if (i_pane.Tag is int paneId && (paneId >= 0) && (paneId <= 2))
                 {
                     // In LB mode the values are shown unscaled; otherwise velocity, force and
                     // power are all multiplied by 0.4539. Displacement is never scaled.

@@ -81,8 +81,8 @@ namespace peldadex.Charting
 
             _zc.MasterPane = masterPane;
 
-            _zc.PointToolTip.ToolTipIcon = ToolTipIcon.Info;
-            _zc.PointToolTip.ToolTipTitle = Program.GetLngString(LanguageForm.VALUES_BELONGING_TO_THIS_POINT_LINE);
+            _zc.PointToolTip().ToolTipIcon = ToolTipIcon.Info;
+            _zc.PointToolTip().ToolTipTitle = Program.GetLngString(LanguageForm.VALUES_BELONGING_TO_THIS_POINT_LINE);
 
             masterPane.PaneList.Clear();
             masterPane.Title.IsVisible = true;

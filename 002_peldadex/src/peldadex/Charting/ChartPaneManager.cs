@@ -28,7 +28,7 @@ namespace peldadex.Charting
 
                 // Workaround to allow to identify a particular pane when clicked
                 // This in conjunction with the master pane gets the proper curves
-                value.MyPaneT.Id = (_chartPanes.Count - 1);
+                value.MyPaneT.Tag = (_chartPanes.Count - 1);
             }
         }
 
