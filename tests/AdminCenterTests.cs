@@ -15,8 +15,7 @@ public class AdminCenterTests
 {
     public AdminCenterTests()
     {
-        // Takes effect only if no test has opened the database yet; names below are unique anyway.
-        Db.FilePath = Path.Combine(Path.GetTempPath(), "admincenter-tests.db");
+        TestDb.Use();
     }
 
     private static void Click(AdminCenterForm form, string handler)

@@ -8,14 +8,9 @@ using Xunit;
 
 public class RepositoryTests
 {
-    static RepositoryTests()
-    {
-        Db.FilePath = Path.Combine(Path.GetTempPath(), "repository-tests.db");
-        File.Delete(Db.FilePath);
-    }
-
     public RepositoryTests()
     {
+        TestDb.Use();
         // Db builds its factory once per run, so the file may be shared: start every test empty.
         using (var session = Db.Session())
             foreach (var type in new[] { typeof(Trainee), typeof(Sport), typeof(Exercise), typeof(Ibutton), typeof(ComPortsAlias),
