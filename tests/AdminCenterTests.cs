@@ -1,10 +1,11 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Imaging;
 using System.IO;
+using System.Linq;
 using System.Reflection;
-using System.Runtime.Serialization;
 using System.Windows.Forms;
-using GALROTRA.Ports.Serial;
 using peldadex;
 using peldadex.Forms;
 using Repository.Domain;
@@ -13,97 +14,117 @@ using Xunit;
 
 public class AdminCenterTests
 {
-    public AdminCenterTests()
+    private static void Click(object target, string handler, object sender = null)
     {
-        TestDb.Use();
+        target.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(target, new object[] { sender ?? target, EventArgs.Empty });
     }
 
-    private static void Click(AdminCenterForm form, string handler)
+    private static T Field<T>(object target, string name)
     {
-        typeof(AdminCenterForm).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+        return (T)target.GetType().GetField(name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).GetValue(target);
+    }
+
+    /// <summary>Clicks picture number index in the pictures form the Station has just shown.</summary>
+    private static void PickPicture(int index)
+    {
+        PicturesForm pictures = ProgramFixture.Form.picturesForm;
+        Assert.True(pictures.Visible);
+        Click(pictures, "pictureBox_Click", Field<List<PictureBox>>(pictures, "pictureBoxList")[index]);
     }
 
     [Fact]
-    public void AddTrainee_AddsTypedPersonWithIButtonToGroup()
+    public void AddPersonsFromStation_ChooseByPicturesAndCombos_PersonalInfoSavedAndReadBack()
     {
         var sport = new Sport { S_SPORT_NAME = "G" + Guid.NewGuid() };
         SportRepo.Add(ref sport);
-        string tag = "IB" + Guid.NewGuid();
-        using (var form = new AdminCenterForm())
-        {
-            form.tbLastName.Text = "Anna";
-            form.tbIButtonID.Text = tag;
-            form.AddTrainee(sport);
-        }
+        var exercise = new Exercise { S_NAME = "E" + Guid.NewGuid() };
+        ExerciseRepo.Add(exercise);
+        var png = new MemoryStream();
+        new Bitmap(2, 2).Save(png, ImageFormat.Png);
+        MainForm main = ProgramFixture.Form;
+        Station st = ProgramFixture.Station;
+        AdminCenterForm admin = main.adminCenterForm;
 
-        TraineeCmb person = Assert.Single(TraineeRepo.GetByGroupCmb(sport.N_SPORT_ID));
-        Assert.Equal("Anna", person.S_NAME);
-        Assert.Equal(person.N_MAN_ID, TraineeRepo.GetByIB(IbuttonRepo.GetBySId(tag).N_ID, sport.N_SPORT_ID).N_MAN_ID);
+        ProgramFixture.Ui(() =>
+        {
+            Click(main, "lblAdminCenter_Click");
+            Assert.True(admin.Visible);
+            st.UpdateComboSport();
+            st.UpdateComboExercise();
+            Click(st, "pictureGroup_Click");
+            PickPicture(SportRepo.GetAll().ToList().FindIndex(s => s.N_SPORT_ID == sport.N_SPORT_ID));
+            Assert.Equal(sport.S_SPORT_NAME, st.cmbSport.Text);
+            foreach (string name in new[] { "Anna", "Bob" })
+            {
+                admin.tbLastName.Text = name;
+                Click(st, "lblAddPerson_Click");
+            }
+            Assert.Equal(new[] { "Anna", "Bob" }, st.cmbTrainee.Items.Cast<TraineeCmb>().Select(t => t.S_NAME));
+            st.cmbExcersise.SelectedIndex = st.cmbExcersise.FindStringExact(exercise.S_NAME);
+            Assert.Equal(exercise.S_NAME, Field<Label>(st, "lblExercise").Text);
+        });
+
+        TraineeCmb bob = TraineeRepo.GetByGroupCmb(sport.N_SPORT_ID)[1];
+        Trainee stored = TraineeRepo.GetByPK(bob.N_MAN_ID);
+        stored.B_PICTURE = png.ToArray();
+        TraineeRepo.Update(stored);
+
+        ProgramFixture.Ui(() =>
+        {
+            Click(st, "picturePerson_Click");
+            PickPicture(1);
+            Assert.Equal("Bob", st.cmbTrainee.Text);
+            Field<TextBox>(st, "txbWeight").Text = "80";
+            st.cmbSex.SelectedItem = "F";
+            // The save ends with a message box: close it as soon as it shows.
+            using (var timer = new Timer { Interval = 50 })
+            {
+                timer.Tick += (s, e) => { foreach (Form f in Application.OpenForms) if (f.Modal) { f.Close(); break; } };
+                timer.Start();
+                Click(st, "lblSavePersonalInfo_Click");
+            }
+            st.cmbTrainee.SelectedIndex = 0;
+            Assert.Equal("0", Field<TextBox>(st, "txbWeight").Text);
+            st.cmbTrainee.SelectedIndex = 1;
+            Assert.Equal("80", Field<TextBox>(st, "txbWeight").Text);
+            Assert.Equal("F", st.cmbSex.SelectedItem);
+            admin.Hide();
+        });
+        Assert.Equal(png.ToArray(), TraineeRepo.GetByPK(bob.N_MAN_ID).B_PICTURE);
     }
 
     [Fact]
-    public void DeleteAlias_RefusedWhilePortIsPluggedIn()
+    public void RenamedAliasShowsInPortList_DeleteRefusedWhilePluggedIn()
     {
-        var alias = new ComPortsAlias { COM_PORT_KEY_STRING = "USB\\" + Guid.NewGuid(), ALIAS_STRING = "A" + Guid.NewGuid() };
-        ComPortsAliasRepo.Add(ref alias);
-        MainForm old = MainForm.mainForm;
-        MainForm.mainForm = (MainForm)FormatterServices.GetUninitializedObject(typeof(MainForm));
-        GC.SuppressFinalize(MainForm.mainForm);
-        MainForm.mainForm.comPortInfoList = new List<COMPortInfo> { new COMPortInfo { DeviceID = alias.COM_PORT_KEY_STRING } };
+        MainForm main = ProgramFixture.Form;
+        AdminCenterForm admin = main.adminCenterForm;
+        string unitFile = Environment.GetEnvironmentVariable("PA_UNIT_FILE");
+        string name = "Rack " + Guid.NewGuid();
         try
         {
-            using (var form = new AdminCenterForm())
+            Environment.SetEnvironmentVariable("PA_UNIT_FILE", "unit.txt");
+            ProgramFixture.Ui(() =>
             {
-                form.FillComPortsAliasFromDB(false);
-                form.SelectComPortsAliasByName(alias.ALIAS_STRING);
-                Click(form, "bDeleteCOMPortAlias_Click");
-                Assert.NotNull(ComPortsAliasRepo.GetByPK(alias.N_ID));
+                // The port scan stores an alias for the stand-in unit's port.
+                Click(admin, "lAddComPort_Click");
+                admin.SelectComPortsAliasByName(main.comPortInfoList[0].AliasName);
+                admin.tbComPortsAlias.Text = name;
+                Click(admin, "bSaveComPortsAlias_Click");
+                Assert.Contains(name + " - ready", Field<ComboBox>(main, "cmbComPort").Items.Cast<object>().Select(i => i.ToString()));
 
-                MainForm.mainForm.comPortInfoList.Clear();
-                Click(form, "bDeleteCOMPortAlias_Click");
-                Assert.Null(ComPortsAliasRepo.GetByPK(alias.N_ID));
-            }
+                Click(admin, "bDeleteCOMPortAlias_Click");
+                Assert.NotNull(ComPortsAliasRepo.GetByComPortKeyString("PA_UNIT_FILE"));
+                Environment.SetEnvironmentVariable("PA_UNIT_FILE", null);
+                Click(admin, "lAddComPort_Click");
+                admin.SelectComPortsAliasByName(name);
+                Click(admin, "bDeleteCOMPortAlias_Click");
+                Assert.Null(ComPortsAliasRepo.GetByComPortKeyString("PA_UNIT_FILE"));
+            });
         }
         finally
         {
-            MainForm.mainForm = old;
+            Environment.SetEnvironmentVariable("PA_UNIT_FILE", unitFile);
+            ProgramFixture.Ui(() => main.FillPortCombo(true, true));
         }
-    }
-
-    [Fact]
-    public void SavePersonalInfo_StoresEditedFieldsAndKeepsPicture()
-    {
-        var sport = new Sport { S_SPORT_NAME = "G" + Guid.NewGuid() };
-        SportRepo.Add(ref sport);
-        var stored = new Trainee { S_NAME = "Bob", N_GROUP_ID = sport, B_PICTURE = new byte[] { 1, 2, 3 } };
-        TraineeRepo.Add(stored);
-
-        // Only the personal-info controls that savePersonalInfo reads are given to the station.
-        var station = (Station)FormatterServices.GetUninitializedObject(typeof(Station));
-        GC.SuppressFinalize(station);
-        var person = new ComboBox();
-        person.Items.Add(TraineeRepo.GetByGroupCmb(sport.N_SPORT_ID)[0]);
-        person.SelectedIndex = 0;
-        var sex = new ComboBox();
-        sex.Items.Add("M");
-        sex.SelectedIndex = 0;
-        var fields = new Dictionary<string, Control> {
-            { "cmbTrainee", person }, { "cmbSex", sex }, { "txbWeight", new TextBox { Text = "80" } },
-            { "txbHeight1", new TextBox() }, { "txbHeight2", new TextBox() }, { "txbDescription", new TextBox() },
-            { "dtpBornDate", new DateTimePicker() }, { "rbMetric", new RadioButton() } };
-        foreach (var f in fields)
-            typeof(Station).GetField(f.Key, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).SetValue(station, f.Value);
-
-        // The save ends with a message box: close it as soon as it shows.
-        using (var timer = new System.Windows.Forms.Timer { Interval = 50 })
-        {
-            timer.Tick += (s, e) => { foreach (Form f in Application.OpenForms) if (f.Modal) { f.Close(); break; } };
-            timer.Start();
-            typeof(Station).GetMethod("savePersonalInfo", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(station, null);
-        }
-
-        Trainee saved = TraineeRepo.GetByPK(stored.N_MAN_ID);
-        Assert.Equal(80, saved.N_WEIGHT);
-        Assert.Equal(new byte[] { 1, 2, 3 }, saved.B_PICTURE);
     }
 }

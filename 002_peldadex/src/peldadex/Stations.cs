@@ -144,6 +144,8 @@ namespace peldadex
             this.pictureGroup.Image = null;
             this.lblGroup.Text = "";
             UpdateComboTrainee();
+            // Mono raises no TextChanged when a list combo's selection changes.
+            cmbSport_TextChanged(sender, e);
         }
 
         private void cmbSport_TextChanged(object sender, EventArgs e)
@@ -259,6 +261,13 @@ namespace peldadex
             var trainee = TraineeRepo.GetByPK(t.N_MAN_ID);
             pictureTrainee.Image = null;
             this.lblTrainee.Text = trainee.S_NAME;
+            txbWeight.Text = trainee.N_WEIGHT.ToString();
+            txbHeight1.Text = trainee.N_HEIGHT1.ToString();
+            txbHeight2.Text = trainee.N_HEIGHT2.ToString();
+            txbDescription.Text = trainee.S_DESCRIPTION;
+            cmbSex.SelectedItem = trainee.S_SEX;
+            if (trainee.B_ISMETRIC == 1) rbMetric.Checked = true; else rbUS.Checked = true;
+            if (trainee.D_BIRTH != null) dtpBornDate.Value = trainee.D_BIRTH.Value;
             if (trainee.B_PICTURE != null)
             {
                 pictureTrainee.Image = AdminCenterForm.ByteToImage(trainee.B_PICTURE);
@@ -300,6 +309,7 @@ namespace peldadex
         {
            
             cmbExcersise_SelectedIndexChangedAction();
+            cmbExcersise_TextChanged(sender, e);
         }
 
         private void cmbExcersise_SelectedIndexChangedAction()
