@@ -145,8 +145,8 @@ namespace peldadex.Forms
       this.rbPowerW = NewRadio(this.gbPower, "W", 18, true, this.rbPowerW_Click);
       this.rbPowerLbfFtS = NewRadio(this.gbPower, "lbf.ft/s", 42, false, this.rbPowerLbfFtS_Click);
       this.gbSelectors = NewGroup(this.tpUnits, 304, 145, 75);
-      this.rbPictures = NewRadio(this.gbSelectors, "Pictures", 18, false, null);
-      this.rbTexts = NewRadio(this.gbSelectors, "Texts", 42, true, null);
+      this.rbPictures = NewRadio(this.gbSelectors, "Pictures", 18, true, null);
+      this.rbTexts = NewRadio(this.gbSelectors, "Texts", 42, false, null);
       this.rbPictures.CheckedChanged += new EventHandler(this.rbPictures_CheckedChanged);
       this.rbTexts.CheckedChanged += new EventHandler(this.rbTexts_CheckedChanged);
 
