@@ -36,6 +36,8 @@ static class ProgramFixture
         // test assembly becomes the entry assembly by running its empty Main.
         if (Assembly.GetEntryAssembly() == null)
             AppDomain.CurrentDomain.ExecuteAssembly(typeof(ProgramFixture).Assembly.Location);
+        // Each run starts with an empty data store.
+        if (Directory.Exists(Path.Combine(Folder, "store"))) Directory.Delete(Path.Combine(Folder, "store"), true);
         Directory.CreateDirectory(Folder);
         Directory.SetCurrentDirectory(AppDomain.CurrentDomain.BaseDirectory);
         Config.cfgFile = Path.Combine(Folder, "quatalix.cfg");
