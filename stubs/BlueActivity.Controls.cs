@@ -70,6 +70,10 @@ namespace BlueActivity.Controls
         public Size ImageSize { get; set; }
         // The content padding is the padding the child controls are laid out in.
         public Padding ContentPadding { get { return Padding; } set { Padding = value; } }
+        // The border style is painted, not set on the window: Mono recreates a panel's window when
+        // it changes, and the hover look (MainForm) that sets it would then re-enter forever.
+        private BorderStyle borderStyle;
+        public new BorderStyle BorderStyle { get { return borderStyle; } set { borderStyle = value; Invalidate(); } }
 
         protected override void OnPaint(PaintEventArgs e)
         {
@@ -89,6 +93,8 @@ namespace BlueActivity.Controls
                     using (Pen pen = new Pen(BorderColor))
                         g.DrawPath(pen, path);
             }
+            if (borderStyle != BorderStyle.None)
+                ControlPaint.DrawBorder3D(g, ClientRectangle, borderStyle == BorderStyle.Fixed3D ? Border3DStyle.Sunken : Border3DStyle.Flat);
         }
 
         private GraphicsPath Outline(Rectangle r)

@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.IO;
+using System.Reflection;
 using peldadex;
 using Xunit;
 
@@ -31,5 +32,27 @@ public class StartTests
         Assert.Equal(480, Config.heightSizePicturesForm);
         // A position beyond the screen is put back to 0.
         Assert.Equal(0, Config.xPosFormGraphs);
+    }
+
+    [Fact]
+    public void LanguageDialogOkSavesOnlyAChosenLanguage()
+    {
+        Directory.SetCurrentDirectory(AppDomain.CurrentDomain.BaseDirectory);
+        Program.LoadLanguageFile();
+        string cfgFile = Config.cfgFile;
+        Config.cfgFile = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".cfg");
+        MethodInfo ok = typeof(LanguageForm).GetMethod("buttonOKLanguage_Click", BindingFlags.NonPublic | BindingFlags.Instance);
+        LanguageForm form = new LanguageForm();
+
+        // No language chosen: OK leaves the dialog open and writes nothing.
+        form.InstaledLanguages(Program.lngTable[0], -1);
+        ok.Invoke(form, new object[] { null, EventArgs.Empty });
+        Assert.False(File.Exists(Config.cfgFile));
+
+        form.InstaledLanguages(Program.lngTable[0], 0);
+        ok.Invoke(form, new object[] { null, EventArgs.Empty });
+        Assert.Equal("0", File.ReadAllLines(Config.cfgFile)[0]);
+        File.Delete(Config.cfgFile);
+        Config.cfgFile = cfgFile;
     }
 }

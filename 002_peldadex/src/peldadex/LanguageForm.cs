@@ -33,8 +33,9 @@ namespace peldadex
         {
             Program.LoadLanguageFile();
 
-            // If no item is selected, this stores -1, and that value is then saved as the language
-            // index.
+            // With no language selected (text typed into the box) the dialog stays open: -1 saved
+            // as the language index would turn every label into "???" for good.
+            if (comboBox1.SelectedIndex < 0) return;
             Config.languageIndex = comboBox1.SelectedIndex;
             // Runs after Config.languageIndex is set, so the saved settings hold the newly chosen
             // index.
