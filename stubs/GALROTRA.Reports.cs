@@ -46,7 +46,7 @@ namespace GALROTRA.Reports.Controls
     {
         private IReport report;
 
-        /// <summary>Raised on the control's UI thread after RenderReport has returned.</summary>
+        /// <summary>Raised after RenderReport has returned when the control has a handle, else within it.</summary>
         public event EventHandler OnRenderingComplete;
 
         public void RenderReport(IReport report)

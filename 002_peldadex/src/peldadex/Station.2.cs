@@ -377,8 +377,7 @@ namespace peldadex
         }
 
         /// <summary>
-        /// A failure to create the reports directory only warns and logs. The returned path is
-        /// built under C_DATA_STORE_PATH, not the reports path.
+        /// A failure to create the reports directory only warns and logs.
         /// </summary>
         private string GetFilenameWithoutExt(string personNameSave, DateTime dt)
         {
@@ -400,7 +399,7 @@ namespace peldadex
             string StripFilename = personNameSave.Trim();
             string subDirString = FilePELDADEX.GetSubDirPath(cmbSportText, cmbExcersiseText, StripFilename);
 
-            DirectoryPELDADEX fileDir = new DirectoryPELDADEX(Config.C_DATA_STORE_PATH);
+            DirectoryPELDADEX fileDir = new DirectoryPELDADEX(Config.C_DATA_REPORTS_PATH);
             string[] pathStrings = subDirString.Split('\\');
             string pathToCreate = "";
             // Each level is created cumulatively. "a\b" creates "a\" and then "a\b\". pathToCreate
@@ -413,7 +412,7 @@ namespace peldadex
 
             // The file name is built from the sport, exercise, load, repetition table, circuit
             // data, date and VBT state.
-            string fullPath = Config.C_DATA_STORE_PATH + @"\" + pathToCreate + FilePELDADEX.GetFilename(StripFilename, cmbExcersiseText, cmbSportText, Loaded, dsStationValues.Tables["dtLstvTable"], isCircTrain, circTrainTime, dt, chbVBT.Checked);
+            string fullPath = Config.C_DATA_REPORTS_PATH + @"\" + pathToCreate + FilePELDADEX.GetFilename(StripFilename, cmbExcersiseText, cmbSportText, Loaded, dsStationValues.Tables["dtLstvTable"], isCircTrain, circTrainTime, dt, chbVBT.Checked);
 
             return fullPath;
         }

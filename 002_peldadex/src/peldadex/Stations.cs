@@ -477,10 +477,9 @@ namespace peldadex
                 TextWriter tw = new System.IO.StreamWriter(@fileToWrite);
 
                 // write a line of text to the file
-                tw.WriteLine("ID" + Station.CSV_SEP + "AVG Power " + Station.powerUnitStr + Station.CSV_SEP + "AVG Velocity " + Station.velUnitStr + Station.CSV_SEP + "% of the best repetion" + Station.CSV_SEP + "PEAK Power " + Station.powerUnitStr + Station.CSV_SEP + "% of the best repetion" + Station.CSV_SEP + "PEAK Velocity " + Station.velUnitStr + Station.CSV_SEP + "% of the best repetion" + Station.CSV_SEP + "Partial AVG Power " + Station.powerUnitStr + Station.CSV_SEP + "% of the best repetion" + Station.CSV_SEP + "Eccentric velocity" + Station.velUnitStr);
+                tw.WriteLine("ID" + Station.CSV_SEP + "Load " + Station.loadUnitStrFull + Station.CSV_SEP + "AVG Power " + Station.powerUnitStr + Station.CSV_SEP + "AVG Velocity " + Station.velUnitStr + Station.CSV_SEP + "% of the best repetion" + Station.CSV_SEP + "PEAK Power " + Station.powerUnitStr + Station.CSV_SEP + "% of the best repetion" + Station.CSV_SEP + "PEAK Velocity " + Station.velUnitStr + Station.CSV_SEP + "% of the best repetion" + Station.CSV_SEP + "Partial AVG Power " + Station.powerUnitStr + Station.CSV_SEP + "% of the best repetion" + Station.CSV_SEP + "Eccentric velocity" + Station.velUnitStr);
 
-                // The row's N_LOAD_REP value follows ID, so a data row has one more field than the
-                // header.
+                // The row's N_LOAD_REP value follows ID.
                 foreach (DataRow oneRow in dsStationValues.Tables["dtLstvTable"].Rows)
                 {
                     tw.WriteLine(oneRow["N_VALUE_ID"].ToString() + CSV_SEP + oneRow["N_LOAD_REP"].ToString() + CSV_SEP + oneRow["N_AVERAGE_POWER"].ToString() + CSV_SEP + Math.Round((double)oneRow["N_AVERAGE_VELOCITY"], 2).ToString() + CSV_SEP + oneRow["N_PERC_AVG_POWER_VEL"].ToString() + CSV_SEP + oneRow["N_PEAK_POWER"].ToString() + CSV_SEP + oneRow["N_PERCENT_PEAK_POWER"].ToString() + CSV_SEP + Math.Round((double)oneRow["N_PEAK_VELOCITY"], 2).ToString() + CSV_SEP + oneRow["N_PERCENT_PEAK_VELOCITY"].ToString() + CSV_SEP + oneRow["N_AVG_PARTIAL_POWER"].ToString() + CSV_SEP + oneRow["N_AVG_PARTIAL_PERCENT"].ToString() + CSV_SEP + Math.Round((double)oneRow["N_ECCEN_VEL"], 2).ToString());
@@ -532,10 +531,9 @@ namespace peldadex
                 foreach (DataTable OneTable in this.dataholder.DataHolderDataSet.Tables)
                     foreach (DataRow OneRow in OneTable.Rows)
                     {
-                        // The fields are joined with a literal ";" rather than CSV_SEP; velocity
-                        // and displacement keep 4 decimals, force and power are rounded to whole
-                        // numbers.
-                        tw.WriteLine(((int.Parse(OneTable.TableName.Replace("REP", "")) + 1)).ToString() + ";" + Math.Round((double)OneRow[DataHolder.ColumnName.d], 4).ToString() + ";" + Math.Round((double)OneRow[DataHolder.ColumnName.tsum], 4).ToString() + ";" + Math.Round((double)OneRow[DataHolder.ColumnName.v_regres], 4).ToString() + ";" + Math.Round((double)OneRow[DataHolder.ColumnName.f_regres]).ToString() + ";" + Math.Round((double)OneRow[DataHolder.ColumnName.p_regres]).ToString());
+                        // Velocity and displacement keep 4 decimals, force and power are rounded
+                        // to whole numbers.
+                        tw.WriteLine(((int.Parse(OneTable.TableName.Replace("REP", "")) + 1)).ToString() + CSV_SEP + Math.Round((double)OneRow[DataHolder.ColumnName.d], 4).ToString() + CSV_SEP + Math.Round((double)OneRow[DataHolder.ColumnName.tsum], 4).ToString() + CSV_SEP + Math.Round((double)OneRow[DataHolder.ColumnName.v_regres], 4).ToString() + CSV_SEP + Math.Round((double)OneRow[DataHolder.ColumnName.f_regres]).ToString() + CSV_SEP + Math.Round((double)OneRow[DataHolder.ColumnName.p_regres]).ToString());
                     }
 
                 tw.Close();
