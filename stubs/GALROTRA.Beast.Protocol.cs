@@ -58,6 +58,8 @@ namespace GALROTRA.Beast.Protocol
         public const string UnitFileVariable = "PA_UNIT_FILE";
         public const string UnitPortName = "COM1";
 
+        /// <summary>The units by file: a unit keeps its setup and memory while the program disconnects and reconnects.</summary>
+        private static readonly ConcurrentDictionary<string, StandInUnit> units = new ConcurrentDictionary<string, StandInUnit>();
         private readonly ConcurrentQueue<Action> answers = new ConcurrentQueue<Action>();
         private StandInUnit unit;
         private DateTime nextLive;
@@ -102,7 +104,8 @@ namespace GALROTRA.Beast.Protocol
             string file = Environment.GetEnvironmentVariable(UnitFileVariable);
             if (port != UnitPortName || file == null)
                 throw new IOException("The port '" + port + "' does not exist.");
-            unit = new StandInUnit(file);
+            unit = units.GetOrAdd(file, f => new StandInUnit(f));
+            unit.SetupRead = false;
             portNameStr = port;
         }
 

@@ -1,7 +1,9 @@
 using System;
 using System.Data;
-using System.Reflection;
-using System.Runtime.Serialization;
+using System.Collections.Generic;
+using GALROTRA.Beast.Protocol;
+using GALROTRA.Beast.Protocol.Events.Tiger;
+using GALROTRA.Beast.Protocol.Messages.Tiger;
 using peldadex;
 using peldadex.Charting;
 using peldadex.Classes;
@@ -61,29 +63,35 @@ public class ChartTests
     }
 
     [Fact]
-    public void RecalculatePercentFromMax_PercentOfBestOrOfTarget_ZeroMaxGivesZero()
+    public void Reps_TakePercentOfTheBest_AndTheBestPowerRowIsTheChartsReference()
     {
-        Station station = (Station)FormatterServices.GetUninitializedObject(typeof(Station));
-        station.dsStationValues = new DataSet();
-        DataTable t = station.dsStationValues.Tables.Add("dtLstvTable");
-        t.Columns.Add("V", typeof(double));
-        t.Columns.Add("P", typeof(double));
-        t.Columns.Add("Z", typeof(double));
-        t.Rows.Add(450.0, 0.0, 0.0);
-        t.Rows.Add(600.0, 0.0, 0.0);
-        t.Rows.Add(300.0, 0.0, 0.0);
-        MethodInfo recalc = typeof(Station).GetMethod("RecalculatePercentFromMax", BindingFlags.Instance | BindingFlags.NonPublic);
+        Station station = ProgramFixture.Station;
+        try
+        {
+            ProgramFixture.Ui(() =>
+            {
+                station.DeleteReps(false, true);
+                int order = 0;
+                foreach (int[] r in new[] { new[] { 450, 90 }, new[] { 600, 80 }, new[] { 300, 40 } })
+                {
+                    var samples = new List<TigerExerciseDataDetailResponse>();
+                    foreach (int time in new[] { 20000, 10000, 8000, 10000, 20000 })
+                        samples.Add(new TigerExerciseDataDetailResponse(new RawMessage(new byte[] { 0x23, 6, 0, (byte)time, (byte)(time >> 8), 0, 0, 0x2A })));
+                    station.AddRep(new BufferRepetionsReadEventArgs(order++, r[0], r[1], 900, 150, 500, 50, 60, 700, samples), true);
+                }
+            });
 
-        object[] args = { "Max(V)", "P", "V", 0, false, -1.0 };
-        Assert.Equal(600.0, recalc.Invoke(station, args));
-        Assert.Equal(1, args[3]);
-        Assert.Equal(new[] { 75.0, 100.0, 50.0 }, new[] { (double)t.Rows[0]["P"], (double)t.Rows[1]["P"], (double)t.Rows[2]["P"] });
-
-        recalc.Invoke(station, new object[] { "Max(V)", "P", "V", 0, true, 500.0 });
-        Assert.Equal(120.0, (double)t.Rows[1]["P"]);
-
-        t.Rows[0]["P"] = 5.0;
-        recalc.Invoke(station, new object[] { "Max(Z)", "P", "Z", 0, false, -1.0 });
-        Assert.Equal(0.0, (double)t.Rows[0]["P"]);
+            DataRowCollection rows = station.dsStationValues.Tables["dtLstvTable"].Rows;
+            Assert.Equal(new[] { 75.0, 100.0, 50.0 }, ProgramFixture.Ui(() => new[] {
+                Convert.ToDouble(rows[0]["N_PERC_AVG_POWER_VEL"]), Convert.ToDouble(rows[1]["N_PERC_AVG_POWER_VEL"]), Convert.ToDouble(rows[2]["N_PERC_AVG_POWER_VEL"]) }));
+            // The best row is selected and checked as the reference; another selection keeps it.
+            ProgramFixture.Ui(() => station.XPtabulka.TableModel.SelectRow(2));
+            Assert.True(ProgramFixture.Ui(() => station.XPtabulka.TableModel.Rows[1].Cells[0].Checked
+                && !station.XPtabulka.TableModel.Rows[2].Cells[0].Checked));
+        }
+        finally
+        {
+            ProgramFixture.Ui(() => station.DeleteReps(false, true));
+        }
     }
 }

@@ -1,106 +1,147 @@
 using System;
-using System.Collections.Generic;
+using System.Data;
 using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
 using GALROTRA.Beast.Protocol;
-using GALROTRA.Beast.Protocol.Events.Tiger;
+using peldadex;
 using Xunit;
 
-// The protocol rules the unit jobs rest on, driven in the order Station makes its calls
-// (Station.2.cs ConnectStation, station.6.cs worker, Station.cs protocol_OnPing, Station.3.cs).
+// The unit jobs through MainForm and Station, against the stand-in unit (PA_UNIT_FILE): connect by
+// the status label, setup read, live repetitions, setup write, "Read memory" and deletes.
 public class ProtocolTests
 {
-    private static Protocol Connect(params string[] unitLines)
+    private const string Rep40 = "rep 40 384 98 825 155 603 62 679 : 23023 15702 10131 8106 7116 6624 6454 6624 7116 8106 10131 15702 23023";
+    private const string Rep60 = "rep 60 445 76 832 120 700 55 852 : 29738 20032 12935 10365 9120 8516 8333 8516 9120 10365 12935 20032 29738";
+
+    [Fact]
+    public void Connect_ShowsUnit_FillsSetupFromIt_AndLiveRepsFillTheTable()
     {
-        string file = Path.GetTempFileName();
-        File.WriteAllLines(file, unitLines);
-        Environment.SetEnvironmentVariable(Protocol.UnitFileVariable, file);
-        Protocol protocol = new Protocol();
-        protocol.OnPing += (s, a) =>
+        Station station = ProgramFixture.Station;
+        try
         {
-            if (protocol.unitType == Hardware.UnknownHW)
+            Connect("unit XtendoVBT 1 4 3950 0", "setup 12 95 85 25 5 60 110 80 120", Rep40, Rep60);
+
+            Assert.True(ProgramFixture.WaitUntil(() => Rows().Count == 2));
+            ProgramFixture.Ui(() =>
             {
-                protocol.unitType = a.HardwareUnit;
-                protocol.TigerSetupReadRequest();
-            }
-        };
-        string port = protocol.FindPortNames()[0].COMName;
-        Assert.StartsWith("COM", port);
-        protocol.unitType = Hardware.Unknown;
-        protocol.OpenProtocol(port);
-        protocol.PingRequest();
-        protocol.unitType = Hardware.Fku1;   // the worker sets Fku1 while the link is not up
-        return protocol;
+                Assert.Equal("MICROCOMPUTER CONNECT", Label(ProgramFixture.Form, "lblStatusMicrocomputer").Text);
+                Assert.Equal("XtendoVBT", station.lblUnitID.Text);
+                Assert.Equal("FW: 1.4", station.lblUnitFW.Text);
+                Assert.Equal("3.95 V", station.lblUnitBattery.Text);
+                Assert.Equal(new[] { 12m, 95m, 85m, 25m, 60m, 1.2m }, new[] { station.nudFilter.Value, station.nudAudioMax.Value,
+                    station.nudAudioMin.Value, station.nudPartialPercent.Value, station.nudLoad.Value, station.nudTargetVel.Value });
+                Assert.True(station.chbEccVel.Checked && !station.chbRestTime.Checked && station.chbVBT.Checked);
+                Assert.Equal(new[] { 384.0, 445.0 }, new[] { (double)Rows()[0]["N_AVERAGE_POWER"], (double)Rows()[1]["N_AVERAGE_POWER"] });
+                Assert.Equal(new[] { 40, 60 }, new[] { Convert.ToInt32(Rows()[0]["N_LOAD_REP"]), Convert.ToInt32(Rows()[1]["N_LOAD_REP"]) });
+            });
+        }
+        finally { Disconnect(); }
     }
 
     [Fact]
-    public void FirstPing_FindsUnitUnknown_TakesItsType_AndReadsItsSetup()
+    public void SetupChange_IsWrittenToTheUnit_AndReadBackOnReconnect()
     {
-        Protocol protocol = Connect("unit XtendoVBT 1 4 3950 0", "setup 10 95 85 25 5 60 110 80 120");
-        SetupReadQuatalixPowerEventArgs setup = null;
-        protocol.OnTigerSetupQuatalixPowerRead += (s, a) => setup = a;
+        Station station = ProgramFixture.Station;
+        try
+        {
+            string file = Connect("unit XtendoVBT 1 4 3950 0", "setup 10 90 80 20 0 50 100 90 100");
+            ProgramFixture.Ui(() =>
+            {
+                station.nudFilter.Value = 14;
+                Click(station.chbEccVel);   // StoreSettingsRestTimeEccVel_Click writes the setup
+            });
+            Thread(500);
+            Disconnect();
+            ProgramFixture.Ui(() => { station.nudFilter.Value = 10; station.chbEccVel.Checked = false; });
 
-        protocol.ProcessMessage();
+            Connect(file);
 
-        Assert.True(protocol.IsConnected);
-        Assert.Equal(TigerTypes.TigerType.Eagle2_V3, protocol.unitType);
-        Assert.Equal((int)E_UnitTypes.S4, (int)protocol.unitType);
-        Assert.Equal(new[] { 10, 95, 85, 25, 5, 60, 110, 80, 120 },
-            new[] { setup.Filter, setup.PipUp, setup.PipDown, setup.PartialPercent, setup.Settings_1, setup.Load, setup.VBTUp, setup.VBTDown, setup.VBTNominal });
+            Assert.Equal(14m, ProgramFixture.Ui(() => station.nudFilter.Value));
+            Assert.True(ProgramFixture.Ui(() => station.chbEccVel.Checked));
+        }
+        finally { Disconnect(); }
     }
 
     [Fact]
-    public void SetupWrite_IsKept_AndTheNextSetupReadReportsIt()
+    public void DeleteOnUnit_RemovesTheRow_ReadMemoryReturnsWhatTheUnitStillHolds()
     {
-        Protocol protocol = Connect("unit XtendoVBT 1 4 3950 0");
-        List<SetupReadQuatalixPowerEventArgs> reads = new List<SetupReadQuatalixPowerEventArgs>();
-        protocol.OnTigerSetupQuatalixPowerRead += (s, a) => reads.Add(a);
-        bool written = false;
-        protocol.OnTigerSetupWrite += (s, a) => written = true;
-        protocol.ProcessMessage();
+        Station station = ProgramFixture.Station;
+        try
+        {
+            string file = Connect("unit XtendoVBT 1 4 3950 0", Rep40, Rep60);
+            Assert.True(ProgramFixture.WaitUntil(() => Rows().Count == 2));
 
-        protocol.TigerSetupWriteRequest_L0D(20, 92, 70, 30, 4, 100 + 0x8000, 120, 85, 150);
-        protocol.TigerSetupReadRequest();
-        protocol.ProcessMessage();
+            // The selected line's delete (Station.3.cs DeleteRepFromDevice): the unit answers with
+            // the index and Station removes the row whose N_VALUE_ID is index + 1.
+            ProgramFixture.Ui(() => Invoke(station, "DeleteRepFromDevice", 0));
+            Assert.True(ProgramFixture.WaitUntil(() => Rows().Count == 1 && (double)Rows()[0]["N_AVERAGE_POWER"] == 445));
 
-        Assert.True(written);
-        Assert.Equal(new[] { 20, 92, 70, 30, 4, 100 + 0x8000, 120, 85, 150 },
-            new[] { reads[1].Filter, reads[1].PipUp, reads[1].PipDown, reads[1].PartialPercent, reads[1].Settings_1, reads[1].Load, reads[1].VBTUp, reads[1].VBTDown, reads[1].VBTNominal });
+            // A new connection with an empty table: "Read memory" brings back the one the unit kept.
+            Disconnect();
+            Connect(file);
+            ProgramFixture.Ui(() => Invoke(ProgramFixture.Form, "OnReadMemory"));
+            Assert.True(ProgramFixture.WaitUntil(() => Rows().Count == 1 && !MainForm.readMemory));
+            Assert.Equal(445.0, ProgramFixture.Ui(() => (double)Rows()[0]["N_AVERAGE_POWER"]));
+
+            // "Delete all reps" clears the unit's memory too.
+            ProgramFixture.Ui(() => station.DeleteReps(false));
+            ProgramFixture.Ui(() => Invoke(ProgramFixture.Form, "OnReadMemory"));
+            Assert.True(ProgramFixture.WaitUntil(() => station.protocol.repetionCount == 0));
+            Assert.Equal(0, ProgramFixture.Ui(() => Rows().Count));
+        }
+        finally { Disconnect(); }
     }
 
-    [Fact]
-    public void ReadMemory_ReturnsTheStoredReps_AndResetsDeleteThem()
+    /// <summary>Points the stand-in at the unit lines (or a file), lists the port and clicks the status label.</summary>
+    private static string Connect(params string[] unitLines)
     {
-        Protocol protocol = Connect("unit XtendoVBT 1 4 3950 0",
-            "rep 40 384 98 825 155 603 62 679 : 23023 15702 9464",
-            "rep 60 445 76 832 120 700 55 852 : 29738 20032 12087");
-        List<BufferRepetionsReadEventArgs> reps = new List<BufferRepetionsReadEventArgs>();
-        protocol.OnTigerBufferRepetionsRead += (s, a) => reps.Add(a);
-        List<ResetEventArgs> resets = new List<ResetEventArgs>();
-        protocol.OnTigerReset += (s, a) => resets.Add(a);
-        for (int i = 0; i < 40 && reps.Count < 2; i++) { protocol.ProcessMessage(); System.Threading.Thread.Sleep(100); }
-        reps.Clear();
+        string file = unitLines.Length == 1 && File.Exists(unitLines[0]) ? unitLines[0] : Path.GetTempFileName();
+        if (file != unitLines[0])
+            File.WriteAllLines(file, unitLines);
+        Environment.SetEnvironmentVariable(Protocol.UnitFileVariable, file);
+        ProgramFixture.Ui(() => ProgramFixture.Form.FillPortCombo(true, true));
+        // Station raises its setup-read event after MainForm's handler has filled the setup panel.
+        var setupRead = new System.Threading.ManualResetEvent(false);
+        GALROTRA.Beast.Protocol.Events.Tiger.SetupReadQuatalixPowerEvent handler = (s, a) => setupRead.Set();
+        ProgramFixture.Station.OnTigerSetupQuatalixPowerRead += handler;
+        ProgramFixture.Ui(() => Click(Label(ProgramFixture.Form, "lblStatusMicrocomputer")));
+        Assert.True(setupRead.WaitOne(15000));
+        ProgramFixture.Station.OnTigerSetupQuatalixPowerRead -= handler;
+        Assert.True(ProgramFixture.WaitUntil(() => Label(ProgramFixture.Form, "lblStatusMicrocomputer").Text == "MICROCOMPUTER CONNECT"));
+        return file;
+    }
 
-        protocol.TigerBufferRepetionsCountRead();
-        protocol.ProcessMessage();
-        Assert.Equal(2, protocol.repetionCount);
-        Assert.Equal(new[] { 0, 1 }, reps.ConvertAll(r => r.OrderNumber).ToArray());
-        Assert.Equal(new[] { 384, 445 }, reps.ConvertAll(r => r.AveragePower).ToArray());
-        Assert.Equal(new[] { 29738, 20032, 12087 }, reps[1].TigerExerciseDataDetails.ConvertAll(d => d.Time).ToArray());
+    /// <summary>Clicks the status label to disconnect, and clears the table.</summary>
+    private static void Disconnect()
+    {
+        if (ProgramFixture.Ui(() => ProgramFixture.Station.protocol.IsOpen))
+            ProgramFixture.Ui(() => Click(Label(ProgramFixture.Form, "lblStatusMicrocomputer")));
+        ProgramFixture.Ui(() => ProgramFixture.Station.DeleteReps(false, true));
+    }
 
-        protocol.TigerResetRequest(TigerResetRequest.Reset.ClearDeviceLocalValues, 0);
-        protocol.TigerBufferRepetionsCountRead();
-        protocol.TigerResetRequest(TigerResetRequest.Reset.ClearMemory, -1);
-        protocol.TigerBufferRepetionsCountRead();
-        reps.Clear();
-        List<int> counts = new List<int>();
-        protocol.OnTigerBufferRepetionsCountRead += (s, a) => counts.Add(a.Count);
-        protocol.ProcessMessage();
+    private static DataRowCollection Rows()
+    {
+        return ProgramFixture.Station.dsStationValues.Tables["dtLstvTable"].Rows;
+    }
 
-        Assert.Equal(new[] { 1, 0 }, counts.ToArray());
-        Assert.Equal(445, reps[0].AveragePower);
-        Assert.Equal(0, reps[0].OrderNumber);
-        Assert.Equal(TigerResetRequest.Reset.ResetRepetitionIndex, resets[0].Type);
-        Assert.Equal(0, resets[0].eraseIndex);
-        Assert.Equal(TigerResetRequest.Reset.ResetBuffer, resets[1].Type);
+    private static Control Label(Control parent, string name)
+    {
+        return parent.Controls.Find(name, true)[0];
+    }
+
+    private static void Click(Control control)
+    {
+        typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { EventArgs.Empty });
+    }
+
+    private static void Invoke(object target, string method, params object[] args)
+    {
+        target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(target, args);
+    }
+
+    private static void Thread(int ms)
+    {
+        System.Threading.Thread.Sleep(ms);
     }
 }

@@ -507,7 +507,7 @@ namespace peldadex
         {
             // Everything below runs only when the event arrives off the UI thread. A ping raised
             // on the UI thread updates nothing.
-            if (myStation.lblUnitID.InvokeRequired)
+            if (myStation.InvokeRequired)
             {
                 myStation.lblUnitID.Invoke((MethodInvoker)(() => myStation.lblUnitID.Text = args.HardwareUnitStr));
                 adminCenterForm.lblUnitID.Invoke((MethodInvoker)(() => adminCenterForm.lblUnitID.Text = args.HardwareUnitStr));
@@ -1400,8 +1400,8 @@ namespace peldadex
         {
             C_MSG_USB[0] = Program.GetLngString(LanguageForm.USB_UNPLUGED_LINE);
             C_MSG_USB[1] = Program.GetLngString(LanguageForm.USB_PLUGGED_IN_LINE);
-            C_MSG_MC[0] = Program.GetLngString(LanguageForm.MICROCOMPUTER_CONNECT_LINE);
-            C_MSG_MC[1] = Program.GetLngString(LanguageForm.MICROCOMPUTER_DISCONNECT_LINE);
+            C_MSG_MC[1] = Program.GetLngString(LanguageForm.MICROCOMPUTER_CONNECT_LINE);
+            C_MSG_MC[0] = Program.GetLngString(LanguageForm.MICROCOMPUTER_DISCONNECT_LINE);
             // The status labels are refreshed from the current indices, so a language change keeps
             // the shown state.
             lblUSBStatus.Text = C_MSG_USB[C_MSG_USB_ID];
