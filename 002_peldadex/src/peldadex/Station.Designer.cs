@@ -189,7 +189,7 @@ namespace peldadex
                 int _selectedRowIndex = XPtabulka.SelectedItems[0].Index;
                 string _rep_data = dsStationValues.Tables["dtLstvTable"].Rows[i_rownumber]["N_DATA_REP"].ToString();
 
-                Loaded = Convert.ToInt32(dsStationValues.Tables["dtLstvTable"].Rows[_selectedRowIndex]["N_LOAD_REP"]);
+                Loaded = Convert.ToInt32(dsStationValues.Tables["dtLstvTable"].Rows[_selectedRowIndex]["N_LOAD_REP_IN"]);
 
                 if (_rep_data == "000000#000000#0" || _rep_data == "0#0#0")
                 { isDrawGraphNecessary = false; }

@@ -756,14 +756,10 @@ namespace peldadex
                 // Only panes 0 to 2 get a tooltip; other panes fall through and return null.
                 if (i_pane.Tag is int paneId && (paneId >= 0) && (paneId <= 2))
                 {
-                    // In LB mode the values are shown unscaled; otherwise velocity, force and
-                    // power are all multiplied by 0.4539. Displacement is never scaled.
-                    double loadUnitStrDiv = (int)Station.myMC_LoadUnits == (int)E_MC_LoadUnits.LB ? 1 : 0.4539;
-
                     double displacement = DataHolder.GetColumnValue(selectedTable, iClosest, DataHolder.ColumnName.d);
-                    double velocity = DataHolder.GetColumnValue(selectedTable, iClosest, DataHolder.ColumnName.v_regres) * loadUnitStrDiv;
-                    double force = DataHolder.GetColumnValue(selectedTable, iClosest, DataHolder.ColumnName.f_regres) * loadUnitStrDiv;
-                    double power = DataHolder.GetColumnValue(selectedTable, iClosest, DataHolder.ColumnName.p_regres) * loadUnitStrDiv;
+                    double velocity = DataHolder.GetColumnValue(selectedTable, iClosest, DataHolder.ColumnName.v_regres);
+                    double force = DataHolder.GetColumnValue(selectedTable, iClosest, DataHolder.ColumnName.f_regres);
+                    double power = DataHolder.GetColumnValue(selectedTable, iClosest, DataHolder.ColumnName.p_regres);
 
                     string repNumberStr = (dsStationValues.Tables["dtLstvTable"].Rows[repNumber]["N_VALUE_ID"]).ToString();
 
