@@ -312,7 +312,6 @@ namespace peldadex
                     SetLoadUnit(doInvoke);
 
                     Filter                              = int.Parse(i_file.FILTER);
-                    noteForm.txbNote.Text               = i_file.NOTE;
 					cmbTrainee.Text = i_file.MAN_NAME;
 					// The loop does not stop at a match, so the last trainee whose name contains
 					// the file's name ends up selected.
@@ -325,6 +324,8 @@ namespace peldadex
 							cmbTrainee.SelectedIndex = i;
 						}
 					}
+					// After the trainee: choosing one can reset the station, which clears the note.
+                    noteForm.txbNote.Text               = i_file.NOTE;
 					PartialRangePercent = int.Parse(i_file.PARTIAL_RANGE);
                     
 

@@ -19,6 +19,8 @@ namespace peldadex
             txbNote.ScrollBars = ScrollBars.Vertical;
             txbNote.Dock = DockStyle.Fill;
             Controls.Add(txbNote);
+            // Closed by the user it only hides: Station shows it again and keeps the note in txbNote.
+            FormClosing += (s, e) => { if (e.CloseReason == CloseReason.UserClosing) { e.Cancel = true; Hide(); } };
         }
     }
 }
