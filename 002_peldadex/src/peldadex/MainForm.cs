@@ -1597,6 +1597,8 @@ namespace peldadex
 
         private void lblStatusMicrocomputer_MouseLeave(object sender, EventArgs e)
         {
+            // Under Mono a new border rebuilds the label's window, which raises a leave while the pointer is still on it.
+            if (lblStatusMicrocomputer.ClientRectangle.Contains(lblStatusMicrocomputer.PointToClient(Control.MousePosition))) return;
             lblStatusMicrocomputer.BorderStyle = BorderStyle.None;
         }
 

@@ -396,6 +396,8 @@ namespace peldadex
 
     public void LabelLeave(System.Windows.Forms.Label myLabel)
     {
+      // Under Mono a new border rebuilds the label's window, which raises a leave while the pointer is still on it.
+      if (myLabel.ClientRectangle.Contains(myLabel.PointToClient(Control.MousePosition))) return;
       if (myLabel.Enabled)
       {
         myLabel.BackColor = System.Drawing.Color.DimGray;
