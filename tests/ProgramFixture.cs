@@ -17,7 +17,7 @@ static class ProgramFixture
     private static void Main() { }
     private static readonly object gate = new object();
 
-    public static string Folder = Path.Combine(Path.GetTempPath(), "peldadex-tests");
+    public static string Folder = TestDb.Folder;
 
     public static MainForm Form
     {
@@ -36,9 +36,6 @@ static class ProgramFixture
         // test assembly becomes the entry assembly by running its empty Main.
         if (Assembly.GetEntryAssembly() == null)
             AppDomain.CurrentDomain.ExecuteAssembly(typeof(ProgramFixture).Assembly.Location);
-        // Each run starts with an empty data store.
-        if (Directory.Exists(Path.Combine(Folder, "store"))) Directory.Delete(Path.Combine(Folder, "store"), true);
-        Directory.CreateDirectory(Folder);
         Directory.SetCurrentDirectory(AppDomain.CurrentDomain.BaseDirectory);
         Config.cfgFile = Path.Combine(Folder, "quatalix.cfg");
         Config.C_DATA_STORE_PATH = Path.Combine(Folder, "store");

@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using Repository.Helpers;
 using Xunit;
@@ -7,9 +8,12 @@ using Xunit;
 
 static class TestDb
 {
-    // Db builds its session factory once per run, so every test class names the same file.
+    // A new folder for each run; Db builds its session factory once per run, so every test class names the same file.
+    public static readonly string Folder = Path.Combine(Path.GetTempPath(), "peldadex-tests", Guid.NewGuid().ToString("N"));
+
     public static void Use()
     {
-        Db.FilePath = Path.Combine(Path.GetTempPath(), "peldadex-tests.db");
+        Directory.CreateDirectory(Folder);
+        Db.FilePath = Path.Combine(Folder, "tests.db");
     }
 }
