@@ -35,13 +35,13 @@ public class AdminCenterTests
     [Fact]
     public void AddPersonsFromStation_ChooseByPicturesAndCombos_PersonalInfoSavedAndReadBack()
     {
+        MainForm main = ProgramFixture.Form;
         var sport = new Sport { S_SPORT_NAME = "G" + Guid.NewGuid() };
         SportRepo.Add(ref sport);
         var exercise = new Exercise { S_NAME = "E" + Guid.NewGuid() };
         ExerciseRepo.Add(exercise);
         var png = new MemoryStream();
         new Bitmap(2, 2).Save(png, ImageFormat.Png);
-        MainForm main = ProgramFixture.Form;
         Station st = ProgramFixture.Station;
         AdminCenterForm admin = main.adminCenterForm;
 

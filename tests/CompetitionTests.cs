@@ -40,13 +40,13 @@ public class CompetitionTests
     [Fact]
     public void CircuitTraining_TwoPersonsInTurn_RankedInLeaderboard_SetsFollowThePerson_CmptReopens()
     {
+        Station st = ProgramFixture.Station;
         var sport = new Sport { S_SPORT_NAME = "C" + Guid.NewGuid().ToString("N") };
         SportRepo.Add(ref sport);
         foreach (string name in new[] { "Anna", "Bob" })
             TraineeRepo.Add(new Trainee { S_NAME = name, N_GROUP_ID = sport });
         var exercise = new Exercise { S_NAME = "X" + Guid.NewGuid().ToString("N") };
         ExerciseRepo.Add(exercise);
-        Station st = ProgramFixture.Station;
         CompetitionForm board = ProgramFixture.Form.competitionForm;
 
         ProgramFixture.Ui(() =>

@@ -77,9 +77,10 @@ public class ExportTests
     private static string Export(Action export, string pattern)
     {
         string folder = ProgramFixture.Ui(() => Config.C_DATA_STORE_PATH);
-        if (Directory.Exists(folder))
-            foreach (string old in Directory.GetFiles(folder, pattern, SearchOption.AllDirectories))
-                File.Delete(old);
+        // The program's first run makes the store folder; without it the save dialog opens elsewhere.
+        Directory.CreateDirectory(folder);
+        foreach (string old in Directory.GetFiles(folder, pattern, SearchOption.AllDirectories))
+            File.Delete(old);
         ProgramFixture.Ui(() =>
         {
             Station station = ProgramFixture.Station;
@@ -97,8 +98,7 @@ public class ExportTests
             Assert.True(ProgramFixture.WaitUntil(() =>
             {
                 AnswerDialogs();
-                file = Directory.Exists(folder)
-                    ? Directory.GetFiles(folder, pattern, SearchOption.AllDirectories).FirstOrDefault() : null;
+                file = Directory.GetFiles(folder, pattern, SearchOption.AllDirectories).FirstOrDefault();
                 return file != null && !ProgramFixture.Form.splashGenerateForm.Visible;
             }, 30000));
             ProgramFixture.Ui(AnswerDialogs);

@@ -46,12 +46,17 @@ public class ProtocolTests
         try
         {
             string file = Connect("unit XtendoVBT 1 4 3950 0", "setup 10 90 80 20 0 50 100 90 100");
+            // A disconnect drops the unit's answers not yet processed: wait for the write's answer.
+            var written = new System.Threading.ManualResetEvent(false);
+            GALROTRA.Beast.Protocol.Events.ResponseEvent handler = (s, a) => written.Set();
             ProgramFixture.Ui(() =>
             {
+                station.protocol.OnTigerSetupWrite += handler;
                 station.nudFilter.Value = 14;
                 Click(station.chbEccVel);   // StoreSettingsRestTimeEccVel_Click writes the setup
             });
-            Thread(500);
+            Assert.True(written.WaitOne(15000));
+            station.protocol.OnTigerSetupWrite -= handler;
             Disconnect();
             ProgramFixture.Ui(() => { station.nudFilter.Value = 10; station.chbEccVel.Checked = false; });
 
@@ -138,10 +143,5 @@ public class ProtocolTests
     private static void Invoke(object target, string method, params object[] args)
     {
         target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(target, args);
-    }
-
-    private static void Thread(int ms)
-    {
-        System.Threading.Thread.Sleep(ms);
     }
 }

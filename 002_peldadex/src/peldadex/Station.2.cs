@@ -270,7 +270,7 @@ namespace peldadex
             {
                 if (repetionsList.Count > 0)
                 {
-                    AddRep(repetionsList[0], repetionsList.Count == 1);
+                    Invoke(new MethodInvoker(() => AddRep(repetionsList[0], repetionsList.Count == 1)));   // AddRep fills the table and charts: on the UI thread
                     // The item is removed only after AddRep returns, so it stays at index 0 while
                     // it is being processed.
                     repetionsList.RemoveAt(0);
@@ -311,6 +311,7 @@ namespace peldadex
         }
         private void protocol_OnTigerReset(object sender, ResetEventArgs args)
         {
+            if (InvokeRequired) { Invoke(new MethodInvoker(() => protocol_OnTigerReset(sender, args))); return; }   // the table and charts change on the UI thread only
             LOG.Info(DateTime.Now.ToString() + ":Nastal reset: " + args.Type);
             if (args.Type == TigerResetRequest.Reset.ResetBuffer) //reset celej historie
             {
