@@ -8,7 +8,11 @@ namespace peldadex
     /// </summary>
     public class SplashConnectForm : Form
     {
-        public SplashConnectForm()
+        public SplashConnectForm() : this("Searching the USB ports...")
+        {
+        }
+
+        protected SplashConnectForm(string text)
         {
             FormBorderStyle = FormBorderStyle.FixedToolWindow;
             StartPosition = FormStartPosition.CenterScreen;
@@ -16,7 +20,7 @@ namespace peldadex
             Size = new Size(300, 90);
             Text = "Power Analyzer";
             Label label = new Label();
-            label.Text = "Searching the USB ports...";
+            label.Text = text;
             label.TextAlign = ContentAlignment.MiddleCenter;
             label.Dock = DockStyle.Fill;
             Controls.Add(label);
