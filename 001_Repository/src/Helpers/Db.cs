@@ -29,15 +29,13 @@ namespace Repository.Helpers
         }
 
         /// <summary>
-        /// Brings the tables of the mapped entities up to date (creates what is missing).
+        /// Brings the tables of the mapped entities up to date (creates what is missing): building
+        /// the session factory does that, once a run.
         /// </summary>
         public static void UpdateSchema()
         {
             var built = factory.Value;
-            new SchemaUpdate(cfg).Execute(false, true);
         }
-
-        private static NHibernate.Cfg.Configuration cfg;
 
         private static ISessionFactory BuildFactory()
         {
@@ -45,7 +43,7 @@ namespace Repository.Helpers
             return Fluently.Configure()
                 .Database(SQLiteConfiguration.Standard.ConnectionString(ConnectionString))
                 .Mappings(m => m.FluentMappings.AddFromAssemblyOf<SportMap>())
-                .ExposeConfiguration(c => { cfg = c; new SchemaUpdate(c).Execute(false, true); })
+                .ExposeConfiguration(c => new SchemaUpdate(c).Execute(false, true))
                 .BuildSessionFactory();
         }
     }
