@@ -19,6 +19,9 @@ static class ProgramFixture
 
     public static string Folder = TestDb.Folder;
 
+    /// <summary>The admin centre's, pictures pop-up's, graphs' and leaderboard's bounds once the window was shown.</summary>
+    public static System.Drawing.Rectangle[] OwnedFormsAtStart;
+
     public static MainForm Form
     {
         get { lock (gate) { if (form == null) Start(); return form; } }
@@ -42,6 +45,11 @@ static class ProgramFixture
         Config.C_DATA_REPORTS_PATH = Path.Combine(Config.C_DATA_STORE_PATH, "Reports");
         Program.LoadLanguageFile();
         Config.languageIndex = 0;
+        // The admin centre's and pictures pop-up's slots are set; the graphs' and leaderboard's are empty.
+        Config.xPosFormAdminCenter = 30; Config.yPosFormAdminCenter = 40; Config.widthSizeFormAdminCenter = 700; Config.heightSizeFormAdminCenter = 500;
+        Config.xPosPicturesForm = 60; Config.yPosPicturesForm = 50; Config.widthSizePicturesForm = 400; Config.heightSizePicturesForm = 300;
+        Config.xPosFormGraphs = Config.yPosFormGraphs = Config.widthSizeFormGraphs = Config.heightSizeFormGraphs = -1;
+        Config.xPosFormCompetition = Config.yPosFormCompetition = Config.widthSizeFormCompetition = Config.heightSizeFormCompetition = -1;
         Program.SaveConfig();
 
         Exception error = null;
@@ -51,7 +59,11 @@ static class ProgramFixture
             try
             {
                 var f = new MainForm();
-                f.Shown += (s, e) => { form = f; shown.Set(); };
+                f.Shown += (s, e) =>
+                {
+                    OwnedFormsAtStart = new[] { f.adminCenterForm.Bounds, f.picturesForm.Bounds, f.graphsForm.Bounds, f.competitionForm.Bounds };
+                    form = f; shown.Set();
+                };
                 Application.Run(f);
             }
             catch (Exception e) { error = e; shown.Set(); }

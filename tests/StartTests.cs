@@ -55,4 +55,16 @@ public class StartTests
         File.Delete(Config.cfgFile);
         Config.cfgFile = cfgFile;
     }
+
+    [Fact]
+    public void OwnedFormsAreRestoredEachFromItsOwnConfigSlot()
+    {
+        Assert.NotNull(ProgramFixture.Form);
+        Rectangle[] seen = ProgramFixture.OwnedFormsAtStart;
+        Assert.Equal(new Rectangle(30, 40, 700, 500), seen[0]);
+        Assert.Equal(new Rectangle(60, 50, 400, 300), seen[1]);
+        // Empty slots (-1) leave the designer's client size.
+        Assert.Equal(new[] { new Size(600, 700), new Size(1000, 250) }, ProgramFixture.Ui(() =>
+            new[] { ProgramFixture.Form.graphsForm.ClientSize, ProgramFixture.Form.competitionForm.ClientSize }));
+    }
 }

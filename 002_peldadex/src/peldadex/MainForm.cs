@@ -113,15 +113,25 @@ namespace peldadex
             competitionForm.Owner = this;
             competitionForm.CreateGraphics();
 
-            //Dolezite pre nacitanie Program.ReadConfig(false, Bounds); su X je -1 ked je prazdne
+            // Each owned form is restored from its own slot read by Program.ReadConfig(false, Bounds);
+            // a slot whose X is -1 is empty and that form keeps its default position and size.
             if (Config.xPosFormAdminCenter != -1)
             {
                 adminCenterForm.Location = new Point(Config.xPosFormAdminCenter, Config.yPosFormAdminCenter);
                 adminCenterForm.Size = new Size(Config.widthSizeFormAdminCenter, Config.heightSizeFormAdminCenter);
+            }
+            if (Config.xPosPicturesForm != -1)
+            {
                 picturesForm.Location = new Point(Config.xPosPicturesForm, Config.yPosPicturesForm);
                 picturesForm.Size = new Size(Config.widthSizePicturesForm, Config.heightSizePicturesForm);
+            }
+            if (Config.xPosFormGraphs != -1)
+            {
                 graphsForm.Location = new Point(Config.xPosFormGraphs, Config.yPosFormGraphs);
                 graphsForm.Size = new Size(Config.widthSizeFormGraphs, Config.heightSizeFormGraphs);
+            }
+            if (Config.xPosFormCompetition != -1)
+            {
                 competitionForm.Location = new Point(Config.xPosFormCompetition, Config.yPosFormCompetition);
                 competitionForm.Size = new Size(Config.widthSizeFormCompetition, Config.heightSizeFormCompetition);
             }
