@@ -270,9 +270,6 @@ namespace peldadex
 				{
                     cmbSport.Text = i_file.SPORT_NAME;
                     cmbExcersise.Text = i_file.EXCERSIZE_NAME;
-                    dtpStation.Format = DateTimePickerFormat.Custom;
-                    dtpStation.Value = DateTime.Parse(i_file.TRY_DATE);
-                    txbTime.Text = DateTime.Parse(i_file.TRY_DATE).ToShortTimeString();
 
                     AudioLimitMax       = int.Parse(i_file.AUDIO_MAX);
                     AudioLimitMin       = int.Parse(i_file.AUDIO_MIN);
@@ -324,7 +321,11 @@ namespace peldadex
 							cmbTrainee.SelectedIndex = i;
 						}
 					}
-					// After the trainee: choosing one can reset the station, which clears the note.
+					// After the trainee: choosing one resets the station, which clears the note and sets
+					// the date and time to now.
+                    dtpStation.Format = DateTimePickerFormat.Custom;
+                    dtpStation.Value = DateTime.Parse(i_file.TRY_DATE);
+                    txbTime.Text = DateTime.Parse(i_file.TRY_DATE).ToShortTimeString();
                     noteForm.txbNote.Text               = i_file.NOTE;
 					PartialRangePercent = int.Parse(i_file.PARTIAL_RANGE);
                     

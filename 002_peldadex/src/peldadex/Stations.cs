@@ -173,7 +173,7 @@ namespace peldadex
                 SetNoiButton();
             }
 
-            if (cmbTrainee.Text.Length > -1)
+            if (cmbTrainee.SelectedIndex > -1)
             {
                 // In circuit training or on an iButton switch, the session is saved under the old
                 // names, because cmbTraineeText is only updated after this call.
@@ -245,9 +245,9 @@ namespace peldadex
             }
             else
             {
-                // An empty group leaves no trainee to select, so the personal-info labels are
-                // cleared explicitly.
-                RefreshPersonalInfo();
+                // An empty group leaves no trainee to select. Mono raises no SelectedIndexChanged
+                // when an empty list is bound, so the handler clears the person and the labels.
+                cmbTrainee_SelectedIndexChanged(cmbTrainee, EventArgs.Empty);
             }
         }
         

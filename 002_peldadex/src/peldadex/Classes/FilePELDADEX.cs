@@ -118,7 +118,8 @@ namespace peldadex.Classes
                         r[8] = child.InnerText;
 
                         // Eccentric velocity and peak force are optional and default to "0.0"; the
-                        // other rep attributes are required.
+                        // other rep attributes are required and a missing one throws a
+                        // NullReferenceException that the XmlException handler does not catch.
                         XmlAttribute eccVel = child.Attributes["N_ECCEN_VEL"];
                         if (eccVel != null)
                             r[9] = child.Attributes["N_ECCEN_VEL"].Value.ToString();
@@ -212,7 +213,7 @@ namespace peldadex.Classes
                 
                 
             }
-            catch (Exception ex)
+            catch (XmlException ex)
             {
                 LOG.Warn(ex);
             }
