@@ -6,6 +6,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using GALROTRA.Beast.Protocol.Events;
 using peldadex;
 using peldadex.Forms;
 using Repository.Domain;
@@ -126,5 +127,64 @@ public class AdminCenterTests
             Environment.SetEnvironmentVariable("PA_UNIT_FILE", unitFile);
             ProgramFixture.Ui(() => main.FillPortCombo(true, true));
         }
+    }
+
+    [Fact]
+    public void GroupsExercisesPicturesAndTags_EnteredInTheAdminCentre_ReachTheStation()
+    {
+        MainForm main = ProgramFixture.Form;
+        Station st = ProgramFixture.Station;
+        AdminCenterForm admin = main.adminCenterForm;
+        string group = "G" + Guid.NewGuid(), exercise = "E" + Guid.NewGuid(), tag = Guid.NewGuid().ToString("N");
+        var png = new MemoryStream();
+        new Bitmap(2, 2).Save(png, ImageFormat.Png);
+
+        ProgramFixture.Ui(() =>
+        {
+            TreeView tree = Field<TreeView>(admin, "tvGroups");
+            Func<string, TreeNode> node = text => tree.Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>().Prepend(n)).First(n => n.Text == text);
+            Click(main, "lblAdminCenter_Click");
+            Field<TextBox>(admin, "tbNewGroup").Text = group;
+            Click(admin, "bAddGroup_Click");
+            Field<TextBox>(admin, "tbNewExercise").Text = exercise;
+            Click(admin, "bAddExercise_Click");
+            st.cmbSport.SelectedIndex = st.cmbSport.FindStringExact(group);
+            st.cmbExcersise.SelectedIndex = st.cmbExcersise.FindStringExact(exercise);
+            Assert.Equal(new[] { group, exercise }, new[] { st.cmbSport.Text, st.cmbExcersise.Text });
+            foreach (string name in new[] { "Hana", "Ivo" })
+            {
+                admin.tbLastName.Text = name;
+                Click(st, "lblAddPerson_Click");
+            }
+
+            // Ivo, just added, is selected: he gets a picture and a tag.
+            admin.GetType().GetMethod("SetPicture", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(admin, new object[] { png.ToArray() });
+            admin.tbIButtonID.Text = tag;
+            Click(admin, "bAddIButton_Click");
+            tree.SelectedNode = node("Hana");
+            Assert.Equal(new[] { "Hana", "" }, new[] { admin.tbLastName.Text, admin.tbIButtonID.Text });
+            tree.SelectedNode = node("Ivo");
+            Assert.Equal(tag, admin.tbIButtonID.Text);
+
+            // The unit reads Ivo's tag while Hana is chosen.
+            st.cmbTrainee.SelectedIndex = 0;
+            st.GetType().GetMethod("protocol_OnIButton", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(st, new object[] { null, new IButtonEventArgs(tag) });
+            Assert.Equal("Ivo", st.cmbTrainee.Text);
+            Assert.NotNull(Field<PictureBox>(st, "pictureTrainee").Image);
+
+            tree.SelectedNode = node(exercise);
+            Click(admin, "bDeleteNode_Click");
+            tree.SelectedNode = node("Hana");
+            Click(admin, "bDeleteNode_Click");
+            Assert.Equal(-1, st.cmbExcersise.FindStringExact(exercise));
+            Assert.Equal(new[] { "Ivo" }, st.cmbTrainee.Items.Cast<TraineeCmb>().Select(t => t.S_NAME));
+
+            // A group that still holds a person is refused by the database and stays.
+            tree.SelectedNode = node(group);
+            Click(admin, "bDeleteNode_Click");
+            Assert.NotNull(node(group));
+            admin.Hide();
+        });
+        Assert.NotNull(SportRepo.GetByNameSinge(group));
     }
 }

@@ -20,7 +20,7 @@ namespace Repository.Helpers
 
         public static string ConnectionString
         {
-            get { return "Data Source=" + FilePath + ";Version=3;"; }
+            get { return "Data Source=" + FilePath + ";Version=3;Foreign Keys=True;"; }
         }
 
         public static ISession Session()

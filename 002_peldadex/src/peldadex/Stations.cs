@@ -391,7 +391,7 @@ namespace peldadex
         private void lblAddPerson_Click(object sender, EventArgs e)
         {
             var sport = (Sport)cmbSport.SelectedItem;
-            MainForm.mainForm.adminCenterForm.Show();
+            MainForm.mainForm.adminCenterForm.ShowMe();
             if (sport != null)
             {
                 MainForm.mainForm.adminCenterForm.AddTrainee(sport);

@@ -9,6 +9,7 @@ namespace peldadex.Forms
 {
   public partial class AdminCenterForm
   {
+    private static readonly Common.Logging.ILog LOG = Common.Logging.LogManager.GetLogger(typeof(AdminCenterForm));
     private System.ComponentModel.IContainer components = null;
 
     /// <summary>
@@ -26,6 +27,17 @@ namespace peldadex.Forms
     public TextBox tbLastName;
     private Label lIButtonID;
     public TextBox tbIButtonID;
+    private Button bAddIButton;
+    private Button bDeleteIButton;
+    private Button bAddPicture;
+    private Button bDeletePicture;
+    private Button bDeleteNode;
+    private Label lNewGroup;
+    private TextBox tbNewGroup;
+    private Button bAddGroup;
+    private Label lNewExercise;
+    private TextBox tbNewExercise;
+    private Button bAddExercise;
 
     public Label lblUnitID;
     public Label lblUnitFW;
@@ -78,6 +90,16 @@ namespace peldadex.Forms
       return rb;
     }
 
+    private static Button NewButton(Control parent, int x, int y, EventHandler click)
+    {
+      Button button = new Button();
+      button.Location = new Point(x, y);
+      button.Size = new Size(125, 25);
+      button.Click += click;
+      parent.Controls.Add(button);
+      return button;
+    }
+
     private static GroupBox NewGroup(Control parent, int x, int y, int h)
     {
       GroupBox box = new GroupBox();
@@ -102,6 +124,7 @@ namespace peldadex.Forms
       this.tvGroups.Location = new Point(8, 8);
       this.tvGroups.Size = new Size(250, 340);
       this.tvGroups.HideSelection = false;
+      this.tvGroups.AfterSelect += new TreeViewEventHandler(this.tvGroups_AfterSelect);
       this.lLastName = new Label();
       this.lLastName.Location = new Point(270, 10);
       this.lLastName.Size = new Size(150, 18);
@@ -114,7 +137,27 @@ namespace peldadex.Forms
       this.tbIButtonID = new TextBox();
       this.tbIButtonID.Location = new Point(270, 80);
       this.tbIButtonID.Size = new Size(200, 20);
-      this.tpPersons.Controls.AddRange(new Control[] { this.tvGroups, this.lLastName, this.tbLastName, this.lIButtonID, this.tbIButtonID });
+      this.lNewGroup = new Label();
+      this.lNewGroup.Location = new Point(270, 215);
+      this.lNewGroup.Size = new Size(150, 18);
+      this.tbNewGroup = new TextBox();
+      this.tbNewGroup.Location = new Point(270, 235);
+      this.tbNewGroup.Size = new Size(125, 20);
+      this.lNewExercise = new Label();
+      this.lNewExercise.Location = new Point(270, 270);
+      this.lNewExercise.Size = new Size(150, 18);
+      this.tbNewExercise = new TextBox();
+      this.tbNewExercise.Location = new Point(270, 290);
+      this.tbNewExercise.Size = new Size(125, 20);
+      this.tpPersons.Controls.AddRange(new Control[] { this.tvGroups, this.lLastName, this.tbLastName, this.lIButtonID, this.tbIButtonID,
+        this.lNewGroup, this.tbNewGroup, this.lNewExercise, this.tbNewExercise });
+      this.bAddIButton = NewButton(this.tpPersons, 270, 105, this.bAddIButton_Click);
+      this.bDeleteIButton = NewButton(this.tpPersons, 400, 105, this.bDeleteIButton_Click);
+      this.bAddPicture = NewButton(this.tpPersons, 270, 140, this.bAddPicture_Click);
+      this.bDeletePicture = NewButton(this.tpPersons, 400, 140, this.bDeletePicture_Click);
+      this.bDeleteNode = NewButton(this.tpPersons, 270, 175, this.bDeleteNode_Click);
+      this.bAddGroup = NewButton(this.tpPersons, 400, 233, this.bAddGroup_Click);
+      this.bAddExercise = NewButton(this.tpPersons, 400, 288, this.bAddExercise_Click);
 
       // tab 1: the unit and the units shown
       this.lblUnitID = new Label();
@@ -202,6 +245,15 @@ namespace peldadex.Forms
       tpPorts.Text = Program.GetLngString(LanguageForm.USB_LINE);
       lLastName.Text = Program.GetLngString(LanguageForm.LAST_NAME_LINE);
       lIButtonID.Text = Program.GetLngString(LanguageForm.ASSIGNED_IBUTTON_LINE);
+      bAddIButton.Text = Program.GetLngString(LanguageForm.ADD_IBUTTON_LINE);
+      bDeleteIButton.Text = Program.GetLngString(LanguageForm.DELETE_IBUTTON_LINE);
+      bAddPicture.Text = Program.GetLngString(LanguageForm.ADD_PICTURE_LINE);
+      bDeletePicture.Text = Program.GetLngString(LanguageForm.DELETE_PICTURE_LINE);
+      bDeleteNode.Text = Program.GetLngString(DeleteLine());
+      lNewGroup.Text = Program.GetLngString(LanguageForm.NEW_GROUP_LINE);
+      bAddGroup.Text = Program.GetLngString(LanguageForm.ADD_GROUP_LINE);
+      lNewExercise.Text = Program.GetLngString(LanguageForm.NEW_EXERCISE_LINE);
+      bAddExercise.Text = Program.GetLngString(LanguageForm.ADD_EXERCISE_LINE);
       gbLoad.Text = Program.GetLngString(LanguageForm.LOAD_LINE);
       gbDist.Text = Program.GetLngString(LanguageForm.DISTANCE_LINE);
       gbVel.Text = Program.GetLngString(LanguageForm.VELOCITY_LINE);
@@ -255,6 +307,177 @@ namespace peldadex.Forms
         foreach (Trainee trainee in TraineeRepo.GetByGroup(sport.N_SPORT_ID))
           sportNode.Nodes.Add(trainee.S_NAME).Tag = new SNodeTag { nodeType = ENodeTag.TraineeNode, ID = trainee.N_MAN_ID };
       }
+      TreeNode exercisesNode = tvGroups.Nodes.Add(Program.GetLngString(LanguageForm.EXERCISES_LINE));
+      exercisesNode.Tag = new SNodeTag();
+      foreach (Exercise exercise in ExerciseRepo.GetAll())
+        exercisesNode.Nodes.Add(exercise.S_NAME).Tag = new SNodeTag { nodeType = ENodeTag.ExerciseNode, ID = exercise.N_EXCERSISE_ID };
+      tvGroups.ExpandAll();
+    }
+
+    private SNodeTag SelectedTag()
+    {
+      return tvGroups.SelectedNode == null ? new SNodeTag() : (SNodeTag)tvGroups.SelectedNode.Tag;
+    }
+
+    /// <summary>The delete button's row for the selected node: group, person or exercise.</summary>
+    private int DeleteLine()
+    {
+      return new[] { LanguageForm.DELETE_LINE, LanguageForm.DELETE_GROUP_LINE, LanguageForm.DELETE_PERSON_LINE, LanguageForm.DELETE_EXERCISE_LINE }[(int)SelectedTag().nodeType];
+    }
+
+    /// <summary>
+    /// A selected person's name and tag go into the two boxes; a tag read from the unit afterwards
+    /// replaces the tag shown (in red) until it is assigned.
+    /// </summary>
+    private void tvGroups_AfterSelect(object sender, TreeViewEventArgs e)
+    {
+      bDeleteNode.Text = Program.GetLngString(DeleteLine());
+      if (SelectedTag().nodeType != ENodeTag.TraineeNode)
+        return;
+      Trainee trainee = TraineeRepo.GetByPK(SelectedTag().ID);
+      Ibutton ibut = IbuttonRepo.GetByPK(trainee.IB_NUMBER);
+      tbLastName.Text = trainee.S_NAME;
+      tbIButtonID.Text = ibut == null ? "" : ibut.S_ID;
+      tbIButtonID.BackColor = tbLastName.BackColor;
+    }
+
+    /// <summary>
+    /// Runs a change of groups, persons or exercises and fills the Station's list of the changed kind
+    /// again. One the database refuses (a group that still holds persons) is logged and nothing
+    /// changes. The tree is filled again, keeping its selection.
+    /// </summary>
+    private void Change(ENodeTag changed, Action change)
+    {
+      SNodeTag selected = SelectedTag();
+      try
+      {
+        change();
+        Station station = MainForm.mainForm.myStation;
+        if (changed == ENodeTag.SportNode)
+          station.UpdateComboSport();
+        if (changed == ENodeTag.TraineeNode)
+          station.UpdateComboTrainee();
+        if (changed == ENodeTag.ExerciseNode)
+          station.UpdateComboExercise();
+      }
+      catch (Exception ex)
+      {
+        LOG.Warn(ex);
+      }
+      FillTree();
+      tvGroups.SelectedNode = FindNode(tvGroups.Nodes, selected.nodeType, selected.ID);
+      bDeleteNode.Text = Program.GetLngString(DeleteLine());
+    }
+
+    private void bAddGroup_Click(object sender, EventArgs e)
+    {
+      Sport sport = new Sport { S_SPORT_NAME = tbNewGroup.Text.Trim() };
+      if (sport.S_SPORT_NAME.Length > 0)
+        Change(ENodeTag.SportNode, () => SportRepo.Add(ref sport));
+      tbNewGroup.Text = "";
+    }
+
+    private void bAddExercise_Click(object sender, EventArgs e)
+    {
+      Exercise exercise = new Exercise { S_NAME = tbNewExercise.Text.Trim() };
+      if (exercise.S_NAME.Length > 0)
+        Change(ENodeTag.ExerciseNode, () => ExerciseRepo.Add(exercise));
+      tbNewExercise.Text = "";
+    }
+
+    private void bDeleteNode_Click(object sender, EventArgs e)
+    {
+      SNodeTag tag = SelectedTag();
+      Change(tag.nodeType, () =>
+      {
+        if (tag.nodeType == ENodeTag.SportNode)
+        {
+          Sport sport = SportRepo.GetByPK(tag.ID);
+          SportRepo.Delete(ref sport);
+        }
+        if (tag.nodeType == ENodeTag.TraineeNode)
+          TraineeRepo.Delete(TraineeRepo.GetByPK(tag.ID));
+        if (tag.nodeType == ENodeTag.ExerciseNode)
+          ExerciseRepo.Delete(ExerciseRepo.GetByPK(tag.ID));
+      });
+      tbLastName.Text = tbIButtonID.Text = "";
+    }
+
+    /// <summary>Stores the picture (null removes it) of the selected group, person or exercise.</summary>
+    private void SetPicture(byte[] picture)
+    {
+      SNodeTag tag = SelectedTag();
+      Change(tag.nodeType, () =>
+      {
+        if (tag.nodeType == ENodeTag.SportNode)
+        {
+          Sport sport = SportRepo.GetByPK(tag.ID);
+          sport.B_PICTURE = picture;
+          SportRepo.Update(ref sport);
+        }
+        if (tag.nodeType == ENodeTag.TraineeNode)
+        {
+          Trainee trainee = TraineeRepo.GetByPK(tag.ID);
+          trainee.B_PICTURE = picture;
+          TraineeRepo.Update(trainee);
+        }
+        if (tag.nodeType == ENodeTag.ExerciseNode)
+        {
+          Exercise exercise = ExerciseRepo.GetByPK(tag.ID);
+          exercise.B_PICTURE = picture;
+          ExerciseRepo.Update(exercise);
+        }
+      });
+    }
+
+    private void bAddPicture_Click(object sender, EventArgs e)
+    {
+      OpenFileDialog ofd = new OpenFileDialog();
+      ofd.Filter = "Pictures (*.png;*.jpg;*.jpeg;*.bmp;*.gif)|*.png;*.jpg;*.jpeg;*.bmp;*.gif";
+      if (ofd.ShowDialog() == DialogResult.OK)
+        SetPicture(File.ReadAllBytes(ofd.FileName));
+    }
+
+    private void bDeletePicture_Click(object sender, EventArgs e)
+    {
+      SetPicture(null);
+    }
+
+    private Trainee SelectedTrainee()
+    {
+      return SelectedTag().nodeType == ENodeTag.TraineeNode ? TraineeRepo.GetByPK(SelectedTag().ID) : null;
+    }
+
+    /// <summary>The stored iButton with the id in tbIButtonID; an id not stored yet is added.</summary>
+    private Ibutton IbuttonOfBox()
+    {
+      Ibutton ibut = IbuttonRepo.GetBySId(tbIButtonID.Text);
+      if (ibut == null)
+      {
+        ibut = new Ibutton { S_ID = tbIButtonID.Text, S_ALIAS = tbIButtonID.Text };
+        IbuttonRepo.Add(ref ibut);
+      }
+      return ibut;
+    }
+
+    private void bAddIButton_Click(object sender, EventArgs e)
+    {
+      Trainee trainee = SelectedTrainee();
+      if (trainee == null || tbIButtonID.Text.Length == 0)
+        return;
+      trainee.IB_NUMBER = IbuttonOfBox().N_ID;
+      TraineeRepo.Update(trainee);
+      tbIButtonID.BackColor = tbLastName.BackColor;
+    }
+
+    private void bDeleteIButton_Click(object sender, EventArgs e)
+    {
+      Trainee trainee = SelectedTrainee();
+      if (trainee == null)
+        return;
+      trainee.IB_NUMBER = 0;
+      TraineeRepo.Update(trainee);
+      tbIButtonID.Text = "";
     }
 
     private TreeNode FindNode(TreeNodeCollection nodes, ENodeTag type, int id)
@@ -298,20 +521,13 @@ namespace peldadex.Forms
       trainee.S_NAME = tbLastName.Text.Trim();
       trainee.N_GROUP_ID = sport;
       if (tbIButtonID.Text.Length > 0)
-      {
-        Ibutton ibut = IbuttonRepo.GetBySId(tbIButtonID.Text);
-        if (ibut == null)
-        {
-          ibut = new Ibutton { S_ID = tbIButtonID.Text, S_ALIAS = tbIButtonID.Text };
-          IbuttonRepo.Add(ref ibut);
-        }
-        trainee.IB_NUMBER = ibut.N_ID;
-      }
+        trainee.IB_NUMBER = IbuttonOfBox().N_ID;
       TraineeRepo.Add(trainee);
-      tbLastName.Text = tbIButtonID.Text = "";
-      tbIButtonID.BackColor = tbLastName.BackColor;
       FillTree();
       tvGroups.SelectedNode = FindNode(tvGroups.Nodes, ENodeTag.TraineeNode, trainee.N_MAN_ID);
+      // After the selection, which shows the new person: the boxes wait for the next one.
+      tbLastName.Text = tbIButtonID.Text = "";
+      tbIButtonID.BackColor = tbLastName.BackColor;
     }
 
     #endregion
