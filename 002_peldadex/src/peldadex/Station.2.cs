@@ -256,7 +256,10 @@ namespace peldadex
         List<BufferRepetionsReadEventArgs> repetionsList = new List<BufferRepetionsReadEventArgs>();
         private void protocol_OnBufferRepetionsRead(object sender, GALROTRA.Beast.Protocol.Events.Tiger.BufferRepetionsReadEventArgs args)
         {
-            repetionsList.Add(args);
+            // This runs on the protocol's thread while bwAddRep takes and removes items: the list
+            // is changed and read under its lock only.
+            lock (repetionsList)
+                repetionsList.Add(args);
         }
         List<SetupReadEventArgs> tigerSetupReadList = new List<SetupReadEventArgs>();
 
@@ -270,10 +273,18 @@ namespace peldadex
             {
                 if (repetionsList.Count > 0)
                 {
-                    Invoke(new MethodInvoker(() => AddRep(repetionsList[0], repetionsList.Count == 1)));   // AddRep fills the table and charts: on the UI thread
+                    BufferRepetionsReadEventArgs next;
+                    bool last;
+                    lock (repetionsList)
+                    {
+                        next = repetionsList[0];
+                        last = repetionsList.Count == 1;
+                    }
+                    Invoke(new MethodInvoker(() => AddRep(next, last)));   // AddRep fills the table and charts: on the UI thread
                     // The item is removed only after AddRep returns, so it stays at index 0 while
                     // it is being processed.
-                    repetionsList.RemoveAt(0);
+                    lock (repetionsList)
+                        repetionsList.RemoveAt(0);
                 }
 
                 if (repetionsList.Count > 0)
