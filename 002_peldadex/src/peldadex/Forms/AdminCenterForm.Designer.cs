@@ -332,9 +332,9 @@ namespace peldadex.Forms
     private void tvGroups_AfterSelect(object sender, TreeViewEventArgs e)
     {
       bDeleteNode.Text = Program.GetLngString(DeleteLine());
-      if (SelectedTag().nodeType != ENodeTag.TraineeNode)
+      Trainee trainee = SelectedTrainee();
+      if (trainee == null)
         return;
-      Trainee trainee = TraineeRepo.GetByPK(SelectedTag().ID);
       Ibutton ibut = IbuttonRepo.GetByPK(trainee.IB_NUMBER);
       tbLastName.Text = trainee.S_NAME;
       tbIButtonID.Text = ibut == null ? "" : ibut.S_ID;
