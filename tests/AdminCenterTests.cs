@@ -20,7 +20,7 @@ public class AdminCenterTests
         target.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(target, new object[] { sender ?? target, EventArgs.Empty });
     }
 
-    private static T Field<T>(object target, string name)
+    internal static T Field<T>(object target, string name)
     {
         return (T)target.GetType().GetField(name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).GetValue(target);
     }
