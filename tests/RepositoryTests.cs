@@ -188,7 +188,7 @@ public class RepositoryTests
         Assert.Equal(new[] { "1" }, ReportAvgPowerRepo.GetByParams(from, to, null, 1).Select(r => r.N_ROWID));
         Assert.Equal(new[] { "2" }, ReportAvgPowerRepo.GetByParams(from, to, 10, 2).Select(r => r.N_ROWID));
         Assert.Empty(ReportAvgPowerRepo.GetByParams(from, to, 20, null));
-        Assert.Equal(3, ReportAvgPowerRepo.GetByParams(from, to, null, null).Count);
+        Assert.Equal(2, ReportAvgPowerRepo.GetByParams(from, to, null, null).Count);
         Assert.Single(ReportAvgPowerRepo.GetByName("Novak"));
     }
 
@@ -240,6 +240,10 @@ public class RepositoryTests
         Entity.Update(ref sport);
         var chess = new Sport { S_SPORT_NAME = "Chess" };
         Entity.SaveOrUpdate(ref chess);
+        Assert.False(Entity.IsDirtyEntity(sport));
+        sport.S_SPORT_NAME = "Sumo";
+        Assert.True(Entity.IsDirtyEntity(sport));
+        sport.S_SPORT_NAME = "Karate";
         Assert.Equal(new[] { "Chess", "Karate" }, SportRepo.GetAll().Select(s => s.S_SPORT_NAME));
 
         Entity.Delete(ref sport);

@@ -97,8 +97,10 @@ public static class Entity
                     object entityImpl = sessionImplementor.PersistenceContext.Unproxy(proxy);
                     entry = sessionImplementor.PersistenceContext.GetEntry(entityImpl);
                 }
-                // A null entry, for example for a detached entity, throws NullReferenceException
-                // here.
+                // An entity loaded elsewhere is not tracked by this new session, so its persisted
+                // state is loaded here under its id and compared against.
+                if (entry == null)
+                    entry = sessionImplementor.PersistenceContext.GetEntry(session.Get(className, persister.GetIdentifier(entity)));
                 object[] loadedState = entry.LoadedState;
 
 

@@ -105,9 +105,8 @@ namespace Repository.Helpers
                 }
                 else
                 {
-                    // With both ids null, the date range is not applied either, and every row is
-                    // returned.
-                    var result = session.QueryOver<ReportAvgPower>()
+                    // With both ids null, every row within the dates is returned.
+                    var result = session.QueryOver<ReportAvgPower>().Where(x => x.D_TRY >= i_from).And(x => x.D_TRY <= i_to)
                                    .List();
                     return result;
                 }
