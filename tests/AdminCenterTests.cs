@@ -72,7 +72,10 @@ public class AdminCenterTests
 
         ProgramFixture.Ui(() =>
         {
+            // Loading other pictures frees the boxes shown before.
+            PictureBox groupPicture = Field<List<PictureBox>>(main.picturesForm, "pictureBoxList")[0];
             Click(st, "picturePerson_Click");
+            Assert.True(groupPicture.IsDisposed);
             PickPicture(1);
             Assert.Equal("Bob", st.cmbTrainee.Text);
             Field<TextBox>(st, "txbWeight").Text = "80";

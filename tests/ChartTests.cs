@@ -1,6 +1,9 @@
 using System;
 using System.Data;
+using System.Drawing;
 using System.Collections.Generic;
+using System.Reflection;
+using System.Windows.Forms;
 using GALROTRA.Beast.Protocol;
 using GALROTRA.Beast.Protocol.Events.Tiger;
 using GALROTRA.Beast.Protocol.Messages.Tiger;
@@ -59,6 +62,40 @@ public class ChartTests
             Assert.Equal(-0.01, chart.slopeVelCurve, 6);
             Assert.Equal(1.5, chart.offsetVelCurve, 6);
             Assert.Equal(1.5, chart.offsetVelCurveRound, 9);
+
+            // The partial line's nearest sample at 90 % is the last one.
+            chart.DrawChart(ChartPanePrototype.XAxisSwitch.Displacement, 0, -1, 0, 80, 95, 90, "x", "load");
+        }
+
+        var pane = new GraphPane();
+        ChartHelper.AddTextToChart(pane, "t", 1, 1, 10, Color.Red, false, AlignH.Center, AlignV.Top);
+        var text = (TextObj)pane.GraphObjList[0];
+        Assert.Equal(new object[] { Color.Red, AlignH.Center, AlignV.Top }, new object[] { text.FontSpec.FontColor, text.Location.AlignH, text.Location.AlignV });
+    }
+
+    private static void Call(Station st, string method, params object[] args)
+    {
+        typeof(Station).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(st, args);
+    }
+
+    /// <summary>Modify Load with its dialog answered: the new load, for the selected rep or all.</summary>
+    private static void ModifyLoad(Station st, int load, bool allReps)
+    {
+        using (var timer = new Timer { Interval = 50 })
+        {
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms)
+                    if (f.Modal && f is peldadex.Forms.FormModifyLoad)
+                    {
+                        AdminCenterTests.Field<NumericUpDown>(f, "nudNewLoad").Value = load;
+                        ((peldadex.Forms.FormModifyLoad)f).chbAllReps.Checked = allReps;
+                        f.DialogResult = DialogResult.OK;
+                        break;
+                    }
+            };
+            timer.Start();
+            Call(st, "modifyLoadToolStripMenuItem_Click", st, EventArgs.Empty);
         }
     }
 
@@ -88,6 +125,17 @@ public class ChartTests
             ProgramFixture.Ui(() => station.XPtabulka.TableModel.SelectRow(2));
             Assert.True(ProgramFixture.Ui(() => station.XPtabulka.TableModel.Rows[1].Cells[0].Checked
                 && !station.XPtabulka.TableModel.Rows[2].Cells[0].Checked));
+
+            // Modify Load scales each rep from its own load: the first rep to 120 kg, then all to 60 kg.
+            ProgramFixture.Ui(() =>
+            {
+                station.XPtabulka.TableModel.SelectRow(0);
+                ModifyLoad(station, 120, false);
+                station.XPtabulka.TableModel.SelectRow(1);
+                ModifyLoad(station, 60, true);
+            });
+            Assert.Equal(new[] { 450.0, 600.0 }, ProgramFixture.Ui(() => new[] {
+                Convert.ToDouble(rows[0]["N_AVERAGE_POWER_IN"]), Convert.ToDouble(rows[1]["N_AVERAGE_POWER_IN"]) }));
         }
         finally
         {

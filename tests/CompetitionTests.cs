@@ -32,9 +32,9 @@ public class CompetitionTests
         typeof(Station).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(st, args);
     }
 
-    private static BufferRepetionsReadEventArgs Rep(int order, int avgPower, int peakForce)
+    private static BufferRepetionsReadEventArgs Rep(int order, int avgPower, int peakForce, int avgVelocity = 100, int load = 0)
     {
-        return new BufferRepetionsReadEventArgs(order, avgPower, 100, 2 * avgPower, 150, avgPower, 50, 0, peakForce, new List<TigerExerciseDataDetailResponse>());
+        return new BufferRepetionsReadEventArgs(order, avgPower, avgVelocity, 2 * avgPower, 150, avgPower, 50, load, peakForce, new List<TigerExerciseDataDetailResponse>());
     }
 
     [Fact]
@@ -59,19 +59,21 @@ public class CompetitionTests
             Call(st, "lCircTrain_Click", st, EventArgs.Empty);
             Assert.True(Station.isCircTrain && board.Visible);
 
-            st.AddRep(Rep(0, 300, 700), true);
+            st.AddRep(Rep(0, 300, 700, 100, 70), true);
             st.cmbTrainee.SelectedIndex = 1;
             Assert.Equal(0, st.XPtabulka.RowCount);
             st.AddRep(Rep(0, 500, 600), true);
             st.cmbTrainee.SelectedIndex = 0;
             Assert.Equal(1, st.XPtabulka.RowCount);
-            st.AddRep(Rep(1, 200, 650), true);
+            st.AddRep(Rep(1, 200, 650, 150, 40), true);
         });
 
         Assert.Equal(new[] { "Anna", "Bob" }, CompetitionForm.competitors.Select(c => c.NAME));
         Assert.Equal(new[] { 300.0, 500.0 }, CompetitionForm.competitors.Select(c => c.MAX_AVGPower));
         Assert.Equal(new[] { 2, 1 }, CompetitionForm.competitors.Select(c => c.MAX_AVGPower_Rank));
         Assert.Equal(new[] { 1, 2 }, CompetitionForm.competitors.Select(c => c.MAXPeakForce_Rank));
+        // Anna's best average power and best average velocity were lifted at different loads.
+        Assert.Equal(new[] { 70, 40 }, new[] { CompetitionForm.competitors[0].MAX_AVGPower_Load, CompetitionForm.competitors[0].MAX_AVGVelocity_Load });
 
         // Bob's set was saved on the switch back to Anna, with the leaderboard beside it.
         string dir = Path.Combine(Config.C_DATA_STORE_PATH, sport.S_SPORT_NAME);

@@ -43,6 +43,10 @@ public class ProtocolTests
     public void SetupChange_IsWrittenToTheUnit_AndReadBackOnReconnect()
     {
         Station station = ProgramFixture.Station;
+        // A + step bigger than the gap to the maximum stops at the maximum.
+        var nearMax = new NumericUpDown { Maximum = 5, DecimalPlaces = 2, Increment = 0.01m, Value = 4.995m };
+        typeof(Station).GetMethod("AddNUDValue", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { nearMax });
+        Assert.Equal(5m, nearMax.Value);
         try
         {
             string file = Connect("unit XtendoVBT 1 4 3950 0", "setup 10 90 80 20 0 50 100 90 100");
@@ -58,6 +62,7 @@ public class ProtocolTests
             Assert.True(written.WaitOne(15000));
             station.protocol.OnTigerSetupWrite -= handler;
             Disconnect();
+            Assert.Equal(StationStatus.Off, ProgramFixture.Ui(() => station.GetStatus));
             ProgramFixture.Ui(() => { station.nudFilter.Value = 10; station.chbEccVel.Checked = false; });
 
             Connect(file);

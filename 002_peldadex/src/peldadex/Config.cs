@@ -94,6 +94,7 @@ namespace peldadex
                 using (FileStream fs = new FileStream(filepath, FileMode.Open))
                 {
                     tItems = (Params)des.Deserialize(fs);
+                    Param = tItems;
                 }
             }
         }

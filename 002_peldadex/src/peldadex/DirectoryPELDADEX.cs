@@ -5,12 +5,14 @@ namespace peldadex
     using System.Data.SQLite;
     using System.IO;
     using Classes;
+    using Common.Logging;
 
     /// <summary>
     /// Trieda sa stara o operacie nad adresarmi
     /// </summary>
     internal class DirectoryPELDADEX
     {
+        private static readonly ILog LOG = LogManager.GetLogger(typeof(DirectoryPELDADEX));
         private DirectoryInfo DIR;
 
         public DirectoryPELDADEX(string i_path)
@@ -24,8 +26,8 @@ namespace peldadex
         /// <param name="i_meno"></param>
         public void CreateSubDir(string i_meno)
         {
-            // An IOException is swallowed, so a failed create leaves the caller with no signal. A
-            // folder that already exists is accepted without error.
+            // An IOException is logged and the caller goes on. A folder that already exists is
+            // accepted without error.
             DirectoryInfo t = new DirectoryInfo(DIR.FullName);
             try
             {
@@ -34,6 +36,7 @@ namespace peldadex
             catch (IOException e)
             {
                 String s = e.Message.ToString();
+                LOG.Warn(e);
             }
         }
 
@@ -52,6 +55,7 @@ namespace peldadex
             catch (IOException e)
             {
                 String s = e.Message.ToString();
+                LOG.Warn(e);
             }
         }
 
@@ -130,10 +134,11 @@ namespace peldadex
             }
             catch (Exception ex)
             {
-                // The connection is closed on error as well, since the exception is swallowed
-                // here.
+                // The connection is closed on error as well, since the exception is logged and
+                // not passed on.
                 DB.Close();
                 string message = ex.Message.ToString();
+                LOG.Warn(ex);
             }
 
             DB.Close();

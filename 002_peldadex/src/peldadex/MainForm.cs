@@ -621,8 +621,8 @@ namespace peldadex
             myStation.nudFilter.Invoke((MethodInvoker)(() => myStation.nudFilter.Value = args.Filter));
             // As in the setup read, the bounds come first so that both Value assignments below
             // stay in range and max stays at or above min.
-            myStation.nudAudioMax.Invoke((MethodInvoker)(() => myStation.nudAudioMax.Minimum = args.AudioLimitMax));
-            myStation.nudAudioMin.Invoke((MethodInvoker)(() => myStation.nudAudioMin.Maximum = args.AudioLimitMin));
+            myStation.nudAudioMax.Invoke((MethodInvoker)(() => myStation.nudAudioMax.Minimum = args.AudioLimitMin));
+            myStation.nudAudioMin.Invoke((MethodInvoker)(() => myStation.nudAudioMin.Maximum = args.AudioLimitMax));
 
             myStation.nudAudioMax.Invoke((MethodInvoker)(() => myStation.nudAudioMax.Value = args.AudioLimitMax));
             myStation.nudAudioMin.Invoke((MethodInvoker)(() => myStation.nudAudioMin.Value = args.AudioLimitMin));

@@ -268,14 +268,14 @@ namespace peldadex
                     try
                     {
                         // Only the first argument selects the update, and it is passed in lower
-                        // case. Any failure while constructing the updater is ignored, so startup
+                        // case. Any failure while constructing the updater is logged, and startup
                         // continues without it.
                         if (args[0].ToLower() == "update-all")
                             dbUpdater = new Repository.Update("update-all");
                         else
                             dbUpdater = new Repository.Update(args[0].ToLower());
                     }
-                    catch { }
+                    catch (Exception ex) { LOG.Error(ex); }
                 }
 
                 if (isDevelopment)

@@ -141,13 +141,17 @@ namespace peldadex
         {
             // Setup replies are only queued here and applied later by the bwTigerSetupRead loop.
             // The display read request is sent straight away for each reply.
-            tigerSetupReadList.Add(args);
+            // This runs on the protocol's thread while bwTigerSetupRead takes and removes items,
+            // so the list is changed and read under its lock only.
+            lock (tigerSetupReadList)
+                tigerSetupReadList.Add(args);
             protocol.TigerShowOnDisplayReadRequest();
         }
 
         private void protocol_OnTigerSetupQuatalixForceRead(object sender, SetupReadQuatalixForceEventArgs args)
         {
-            tigerSetupReadList.Add(args);
+            lock (tigerSetupReadList)
+                tigerSetupReadList.Add(args);
             protocol.TigerShowOnDisplayReadRequest();
         }
 
@@ -300,13 +304,17 @@ namespace peldadex
             {
                 if (tigerSetupReadList.Count > 0)
                 {
+                    SetupReadEventArgs next;
+                    lock (tigerSetupReadList)
+                        next = tigerSetupReadList[0];
                     // The cast is chosen by protocol.unitType, not by the queued item. Every
                     // queued item must therefore match the type of the connected unit.
                     if (protocol.unitType == Hardware.TigerForce)
-                        TigerSetupQuatalixForceRead((SetupReadQuatalixForceEventArgs)tigerSetupReadList[0]);
+                        TigerSetupQuatalixForceRead((SetupReadQuatalixForceEventArgs)next);
                     else
-                        TigerSetupQuatalixPowerRead((SetupReadQuatalixPowerEventArgs)tigerSetupReadList[0]);
-                    tigerSetupReadList.RemoveAt(0);
+                        TigerSetupQuatalixPowerRead((SetupReadQuatalixPowerEventArgs)next);
+                    lock (tigerSetupReadList)
+                        tigerSetupReadList.RemoveAt(0);
                 }
 
                 if (tigerSetupReadList.Count > 0)
@@ -519,8 +527,11 @@ namespace peldadex
                     Process.Start(fileName);
                     
                 }
-                catch
-                { }
+                catch (Exception ex)
+                {
+                    LOG.Warn(ex);
+                    MessageBox.Show("Unable to save CSV file. For detail see the error log file.");
+                }
 
                 MainForm.mainForm.EnableReportButton(false, true);
                 MainForm.mainForm.splashGenerateForm.Hide();

@@ -135,7 +135,7 @@ namespace peldadex
                 // The device load can carry the pound flag 0x8000 (32768), the same flag that
                 // StoreSettings adds for lbs. It is removed here so only the number is shown, e.g.
                 // 32818 becomes 50.
-                if (dispRep > 32768)
+                if (dispRep >= 32768)
                     dispRep -= 32768;
                 // The first repetition in the table starts at 100 percent and later ones at 0. The
                 // -1 values are placeholders until the percentages are recomputed. The ID is given
@@ -413,7 +413,11 @@ namespace peldadex
             ofd.Filter = "Quatalix transfer data files (*.tpaf)|*.tpaf|Quatalix report files (*.xls)|*.xls|Quatalix export files (*.csv)|*.csv|(All Files)|*.*";
             ofd.InitialDirectory = initialDirectory;            
             if (ofd.ShowDialog() != DialogResult.OK)
+            {
+                StationHelper.SetCultureInfo(restorCulture.Name);
+                StationHelper.SetUICultureInfo(restorUiCulture.Name);
                 return;
+            }
             // Only .tpaf files are loaded into the station. Report and export files are handed to
             // the shell to open.
             if (ofd.FileName.Contains(".tpaf"))
@@ -425,7 +429,11 @@ namespace peldadex
                 }
                 catch(Exception ex)
                 {
+                    // An unreadable file leaves the station as it was, not marked as loaded.
                     LOG.Warn(ex);
+                    StationHelper.SetCultureInfo(restorCulture.Name);
+                    StationHelper.SetUICultureInfo(restorUiCulture.Name);
+                    return;
                 }
                     
                 isFileLoaded = true;
@@ -443,6 +451,8 @@ namespace peldadex
             {
                 System.Diagnostics.Process.Start(ofd.FileName);
             }                               
+            StationHelper.SetCultureInfo(restorCulture.Name);
+            StationHelper.SetUICultureInfo(restorUiCulture.Name);
         }
 
         public void SaveTraining(bool showReqDialog, bool doInvoke, bool deleteAfterSave, bool delForceAll)
@@ -488,7 +498,11 @@ namespace peldadex
                         DialogResult result = MessageBox.Show("There is no personal information provided. Do you want to save the results of excercise to file with temporary name ?", "Temporary file name",
                                                               MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2);
                         if (result == System.Windows.Forms.DialogResult.No)
+                        {
+                            StationHelper.SetCultureInfo(restorCulture.Name);
+                            StationHelper.SetUICultureInfo(restorUiCulture.Name);
                             return;
+                        }
                     }
 
                     MainForm.mainForm.EnableSaveButton(doInvoke, false);
@@ -584,7 +598,7 @@ namespace peldadex
             // Compute evaluates an aggregate expression over the whole table. Its result gives the
             // maximum used for the index and the zero check, even when a supplied maximum is used
             // for the percentages.
-            maxValue = double.Parse(dsStationValues.Tables["dtLstvTable"].Compute(i_expresion, "").ToString(), CultureInfo.InvariantCulture);          
+            maxValue = Convert.ToDouble(dsStationValues.Tables["dtLstvTable"].Compute(i_expresion, ""), CultureInfo.InvariantCulture);          
 
             double maxValueForPercent = maxValue;
 
@@ -600,7 +614,7 @@ namespace peldadex
                     dsStationValues.Tables["dtLstvTable"].Rows[i][i_store_value_to_column] = 0;
                 else
                 {
-                    double curValue = double.Parse(dsStationValues.Tables["dtLstvTable"].Rows[i][i_value_from_column].ToString(), CultureInfo.InvariantCulture);
+                    double curValue = Convert.ToDouble(dsStationValues.Tables["dtLstvTable"].Rows[i][i_value_from_column], CultureInfo.InvariantCulture);
                     dsStationValues.Tables["dtLstvTable"].Rows[i][i_store_value_to_column] = Math.Round(100 * curValue / maxValueForPercent, decPlus);
                     // With equal values, the last matching row wins the index.
                     if (maxValue == curValue)
@@ -773,7 +787,7 @@ namespace peldadex
         private void RefreshPersonalInfoLabels()
         {         
             lblPersonalInfoGroup.Text               = cmbTrainee.Text.ToUpper() + " / " + cmbSport.Text.ToUpper();
-            lblPersonalInfoExcersiseLoad.Text       = cmbExcersise.Text.ToUpper() + " /  " + Loaded.ToString() + "KG";
+            lblPersonalInfoExcersiseLoad.Text       = cmbExcersise.Text.ToUpper() + " /  " + Loaded.ToString() + (myMC_LoadUnits == E_MC_LoadUnits.E_MC_LoadUnits_LBS ? "LBS" : "KG");
         }
 
         private void ResetPersonalInfoLabels(bool useInvoke)

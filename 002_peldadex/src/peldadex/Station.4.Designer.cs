@@ -798,7 +798,7 @@ namespace peldadex {
             this.rbDisplacement.CheckedChanged += new System.EventHandler(this.rbDisplacementTime_CheckedChanged);
             this.rbTime.AutoSize = true;
             this.rbTime.BackColor = System.Drawing.Color.White;
-            this.rbTime.Location = new System.Drawing.Point(1, 1);
+            this.rbTime.Location = new System.Drawing.Point(97, 1);
             this.rbTime.Name = "rbTime";
             this.rbTime.Size = new System.Drawing.Size(48, 17);
             this.rbTime.TabIndex = 163;

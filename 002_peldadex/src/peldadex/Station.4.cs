@@ -64,7 +64,7 @@ namespace peldadex
 
             lblNoT.Invoke(new MethodInvoker(delegate
             {
-                lblPercent.Text = "0";
+                lblNoT.Text = "0";
             }));
 
             lblGraphNotAvailable.Invoke(new MethodInvoker(delegate
@@ -143,7 +143,7 @@ namespace peldadex
                 else
                 {
                     //Racuna se izvestan opseg u tabeli prema i_expresion ukoliko PartialRangePercent nije 100%
-                    return Math.Round(double.Parse(g_CalculatedValuesTmp.Compute(i_expresion, "id <= " + usedRange.ToString()).ToString(), CultureInfo.InvariantCulture), decimalPoints);
+                    return Math.Round(Convert.ToDouble(g_CalculatedValuesTmp.Compute(i_expresion, "id <= " + usedRange.ToString()), CultureInfo.InvariantCulture), decimalPoints);
                 }
             }
             catch (Exception e)
@@ -222,10 +222,10 @@ namespace peldadex
                         {
                             drStationValueRow["N_LOAD_REP_IN"] = dtStationValueTemp.Rows[row]["N_LOAD_REP_IN"];
                             drStationValueRow["N_LOAD_REP"] = dtStationValueTemp.Rows[row]["N_LOAD_REP"];
-                            drStationValueRow["N_AVG_PARTIAL_POWER_CALC_IN"] = ComputePartial("Avg(p_in)", ref dtPartialWindow, double.Parse(dtStationValueTemp.Rows[row]["N_AVG_PARTIAL_POWER_IN"].ToString(), CultureInfo.InvariantCulture), loadRep);
-                            drStationValueRow["N_AVG_PARTIAL_POWER_CALC"] = ComputePartial("Avg(p)", ref dtPartialWindow, double.Parse(dtStationValueTemp.Rows[row]["N_AVG_PARTIAL_POWER"].ToString(), CultureInfo.InvariantCulture), loadRep);
-                            drStationValueRow["N_PEAK_FORCE_CALC_IN"] = ComputePartial("Max(f_regres_in)", ref dtPartialWindow, double.Parse(dtStationValueTemp.Rows[row]["N_PEAK_FORCE_IN"].ToString(), CultureInfo.InvariantCulture), loadRep);
-                            drStationValueRow["N_PEAK_FORCE_CALC"] = ComputePartial("Max(f_regres)", ref dtPartialWindow, double.Parse(dtStationValueTemp.Rows[row]["N_PEAK_FORCE"].ToString(), CultureInfo.InvariantCulture), loadRep);
+                            drStationValueRow["N_AVG_PARTIAL_POWER_CALC_IN"] = ComputePartial("Avg(p_in)", ref dtPartialWindow, Convert.ToDouble(dtStationValueTemp.Rows[row]["N_AVG_PARTIAL_POWER_IN"], CultureInfo.InvariantCulture), loadRep);
+                            drStationValueRow["N_AVG_PARTIAL_POWER_CALC"] = ComputePartial("Avg(p)", ref dtPartialWindow, Convert.ToDouble(dtStationValueTemp.Rows[row]["N_AVG_PARTIAL_POWER"], CultureInfo.InvariantCulture), loadRep);
+                            drStationValueRow["N_PEAK_FORCE_CALC_IN"] = ComputePartial("Max(f_regres_in)", ref dtPartialWindow, Convert.ToDouble(dtStationValueTemp.Rows[row]["N_PEAK_FORCE_IN"], CultureInfo.InvariantCulture), loadRep);
+                            drStationValueRow["N_PEAK_FORCE_CALC"] = ComputePartial("Max(f_regres)", ref dtPartialWindow, Convert.ToDouble(dtStationValueTemp.Rows[row]["N_PEAK_FORCE"], CultureInfo.InvariantCulture), loadRep);
                         }
                         else
                         {
@@ -234,8 +234,8 @@ namespace peldadex
                             drStationValueRow["N_PEAK_FORCE_CALC_IN"] = drStationValueRow["N_PEAK_FORCE_IN"];
                             drStationValueRow["N_PEAK_FORCE_CALC"] = drStationValueRow["N_PEAK_FORCE"];
                         }
-                        drStationValueRow["N_AVG_PARTIAL_VELOCITY_IN"] = ComputePartial("Avg(v_regres_in)", ref dtPartialWindow, double.Parse(dtStationValueTemp.Rows[row]["N_AVG_PARTIAL_VELOCITY_IN"].ToString(), CultureInfo.InvariantCulture), loadRep);
-                        drStationValueRow["N_AVG_PARTIAL_VELOCITY"] = ComputePartial("Avg(v_regres)", ref dtPartialWindow, double.Parse(dtStationValueTemp.Rows[row]["N_AVG_PARTIAL_VELOCITY"].ToString(), CultureInfo.InvariantCulture), loadRep);
+                        drStationValueRow["N_AVG_PARTIAL_VELOCITY_IN"] = ComputePartial("Avg(v_regres_in)", ref dtPartialWindow, Convert.ToDouble(dtStationValueTemp.Rows[row]["N_AVG_PARTIAL_VELOCITY_IN"], CultureInfo.InvariantCulture), loadRep);
+                        drStationValueRow["N_AVG_PARTIAL_VELOCITY"] = ComputePartial("Avg(v_regres)", ref dtPartialWindow, Convert.ToDouble(dtStationValueTemp.Rows[row]["N_AVG_PARTIAL_VELOCITY"], CultureInfo.InvariantCulture), loadRep);
                     }
                     else //ako je procenat opsega 100 onda nije potrebno da se racuna iz merenih tacaka
                     {
@@ -243,8 +243,8 @@ namespace peldadex
                         drStationValueRow["N_AVG_PARTIAL_POWER_CALC"] = dtStationValueTemp.Rows[row]["N_AVERAGE_POWER"];
                         drStationValueRow["N_AVG_PARTIAL_VELOCITY_IN"] = dtStationValueTemp.Rows[row]["N_AVERAGE_VELOCITY_IN"];
                         drStationValueRow["N_AVG_PARTIAL_VELOCITY"] = dtStationValueTemp.Rows[row]["N_AVERAGE_VELOCITY"];
-                        drStationValueRow["N_PEAK_FORCE_CALC_IN"] = ComputePartial("Max(f_regres_in)", ref dtPartialWindow, double.Parse(dtStationValueTemp.Rows[row]["N_PEAK_FORCE_IN"].ToString(), CultureInfo.InvariantCulture), loadRep);
-                        drStationValueRow["N_PEAK_FORCE_CALC"] = ComputePartial("Max(f_regres)", ref dtPartialWindow, double.Parse(dtStationValueTemp.Rows[row]["N_PEAK_FORCE"].ToString(), CultureInfo.InvariantCulture), loadRep);
+                        drStationValueRow["N_PEAK_FORCE_CALC_IN"] = ComputePartial("Max(f_regres_in)", ref dtPartialWindow, Convert.ToDouble(dtStationValueTemp.Rows[row]["N_PEAK_FORCE_IN"], CultureInfo.InvariantCulture), loadRep);
+                        drStationValueRow["N_PEAK_FORCE_CALC"] = ComputePartial("Max(f_regres)", ref dtPartialWindow, Convert.ToDouble(dtStationValueTemp.Rows[row]["N_PEAK_FORCE"], CultureInfo.InvariantCulture), loadRep);
                     }
                     drStationValueRow["N_DATA_REP"] = dtStationValueTemp.Rows[row]["N_DATA_REP"];
                     drStationValueRow["N_ECCEN_VEL_IN"] = dtStationValueTemp.Rows[row]["N_ECCEN_VEL_IN"];
@@ -259,9 +259,12 @@ namespace peldadex
             catch (Exception e)
             {
                 LOG.Warn(e);
+                // A failure part way leaves the rows as they were before the rebuild, and the grid
+                // is filled from them.
+                dsStationValues.Tables["dtLstvTable"].Clear();
+                dsStationValues.Tables["dtLstvTable"].Merge(dtStationValueTemp);
+                FillXPTable();
             }
-            // This runs even when an exception stopped the loop part way. In that case the count
-            // reflects only the rows added before the failure.
             return dsStationValues.Tables["dtLstvTable"].Rows.Count - 1;
         }
 
@@ -351,23 +354,24 @@ namespace peldadex
                 //ponovo se racunaju procenti na XP Tabeli
                 //Dohvata maksimalne vrednosti svih tabela
                 int maxPercent_Row = 0;
+                int maxVelocity_Row = 0;
                 // With VBT on velocity, the velocity pass runs last and gets the target velocity.
                 // Both passes write the same N_PERC_AVG_POWER_VEL column, so whichever runs second
                 // decides what that column holds.
                 if(chbVBT.Checked && rbAvgVelocity.Checked)
                 {
                     maxAVGPower = RecalculatePercentFromMax("Max(N_AVERAGE_POWER)", "N_PERC_AVG_POWER_VEL", "N_AVERAGE_POWER", ref maxPercent_Row, false, -1);
-                    maxAVGVelocity = RecalculatePercentFromMax("Max(N_AVERAGE_VELOCITY)", "N_PERC_AVG_POWER_VEL", "N_AVERAGE_VELOCITY", ref maxPercent_Row, true, (double)nudTargetVel.Value);
+                    maxAVGVelocity = RecalculatePercentFromMax("Max(N_AVERAGE_VELOCITY)", "N_PERC_AVG_POWER_VEL", "N_AVERAGE_VELOCITY", ref maxVelocity_Row, true, (double)nudTargetVel.Value);
                 }
                 else
                 {
-                    maxAVGVelocity = RecalculatePercentFromMax("Max(N_AVERAGE_VELOCITY)", "N_PERC_AVG_POWER_VEL", "N_AVERAGE_VELOCITY", ref maxPercent_Row, false, -1);
+                    maxAVGVelocity = RecalculatePercentFromMax("Max(N_AVERAGE_VELOCITY)", "N_PERC_AVG_POWER_VEL", "N_AVERAGE_VELOCITY", ref maxVelocity_Row, false, -1);
                     maxAVGPower = RecalculatePercentFromMax("Max(N_AVERAGE_POWER)", "N_PERC_AVG_POWER_VEL", "N_AVERAGE_POWER", ref maxPercent_Row, false, -1);
                 }
-                // Both average-power and average-velocity loads are taken from the row of the last
-                // pass, so they always name the same rep.
+                // The average-power and average-velocity loads are each taken from the row of their
+                // own best value.
                 maxAVGPower_Load = (int)dsStationValues.Tables["dtLstvTable"].Rows[maxPercent_Row]["N_LOAD_REP_IN"];
-                maxAVGVelocity_Load = (int)dsStationValues.Tables["dtLstvTable"].Rows[maxPercent_Row]["N_LOAD_REP_IN"];
+                maxAVGVelocity_Load = (int)dsStationValues.Tables["dtLstvTable"].Rows[maxVelocity_Row]["N_LOAD_REP_IN"];
 
                 maxPeakPower = RecalculatePercentFromMax("Max(N_PEAK_POWER)", "N_PERCENT_PEAK_POWER", "N_PEAK_POWER", ref maxPercent_Row, false, -1);
                 maxPeakPower_Load = (int)dsStationValues.Tables["dtLstvTable"].Rows[maxPercent_Row]["N_LOAD_REP_IN"];

@@ -560,8 +560,8 @@ namespace peldadex
 
         public void OpenPersonHistory()
         {
-            // Any failure in building the path, creating folders or opening the file is swallowed
-            // with no message shown.
+            // Any failure in building the path, creating folders or opening the file is logged and
+            // shown in a message.
             try
             {
                 string mPersonName = cmbTrainee.Text;
@@ -582,8 +582,10 @@ namespace peldadex
 
                 OpenFile(Config.C_DATA_STORE_PATH + '\\' + finalDir, false);
             }
-            catch
+            catch (Exception ex)
             {
+                LOG.Warn(ex);
+                MessageBox.Show("Unable to open the history. For detail see the error log file.");
             }
         }
 

@@ -10,7 +10,7 @@ namespace peldadex
             {
             ZedGraph.MasterPane masterPane = new ZedGraph.MasterPane ();
             zgcOneGraph.MasterPane = masterPane;
-            System.Drawing.Graphics gg = zgcOneGraph.CreateGraphics ();
+            zgcOneGraph.CreateGraphics ().Dispose ();
 
             // The pane takes the control's size at the moment this runs.
             zgcOneGraph.GraphPane = new ZedGraph.GraphPane (

@@ -160,7 +160,8 @@ namespace peldadex
             if (requestNewFrozenTime)
             {
                 requestNewFrozenTime = false;
-                return DateTime.Now.ToString();
+                frozenTime = DateTime.Now;
+                return frozenTime.ToString();
             }
             else return frozenTime.ToString();
         }
@@ -311,10 +312,10 @@ namespace peldadex
 
         void RepUpDown(int i_pluminus)
         {
-            if ((XPtabulka.RowCount > 0) && XPtabulka.SelectedItems[0].Index >= 0)
+            if ((XPtabulka.RowCount > 0) && GetTableSelectedIndex(XPtabulka) >= 0)
             {
                 int _newTableIndex = GetTableSelectedIndex(XPtabulka) + i_pluminus;
-                if (_newTableIndex < 0 || _newTableIndex > GetTableRowCount(XPtabulka)) return;
+                if (_newTableIndex < 0 || _newTableIndex >= GetTableRowCount(XPtabulka)) return;
                 XPtabulka.TableModel.SelectRow(XPtabulka.SelectedItems[0].Index + i_pluminus);
             }
             else

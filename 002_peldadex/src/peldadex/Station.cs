@@ -383,10 +383,10 @@ namespace peldadex
         #region Properties
 
         /// <summary>
-        /// Maps the protocol state to a station status. Both a connected link and a closed port
-        /// report Ready; an open port that has not connected yet reports TryConnect. A null
-        /// protocol reports Off. Because IsOpen and !IsOpen cover every case, the final else branch
-        /// inside the non-null block is never reached.
+        /// Maps the protocol state to a station status. A connected link reports Ready; an open
+        /// port that has not connected yet reports TryConnect. A closed port or a null protocol
+        /// reports Off. Because IsOpen and !IsOpen cover every case, the final else branch inside
+        /// the non-null block is never reached.
         /// </summary>
         public int GetStatus
         {
@@ -399,7 +399,7 @@ namespace peldadex
                     else if (protocol.IsOpen)
                         return StationStatus.TryConnect;
                     else if (!protocol.IsOpen)
-                        return StationStatus.Ready;
+                        return StationStatus.Off;
                     else
                         return StationStatus.Off;
                 }

@@ -45,7 +45,7 @@ namespace peldadex
         public static CultureInfo SetUICultureInfo(string i_culture)
         {
             CultureInfo tempCulture;
-            tempCulture = new CultureInfo(CultureInfo.CurrentCulture.Name); 
+            tempCulture = new CultureInfo(CultureInfo.CurrentUICulture.Name); 
             Thread.CurrentThread.CurrentUICulture = new CultureInfo(i_culture, false);
             return tempCulture;
         }
@@ -53,7 +53,7 @@ namespace peldadex
         public static object ScreenSaverRegKey
         {
             get { return _regkeyScreenSaver.GetValue("ScreenSaveActive"); }
-            set { _regkeyScreenSaver.SetValue("ScreenSaveActive", "0"); }
+            set { _regkeyScreenSaver.SetValue("ScreenSaveActive", value ?? "0"); }
         }
 
         /// <summary>
@@ -125,7 +125,7 @@ namespace peldadex
         public static string NormalizeDataString(string i_data)
         {
             if (i_data.StartsWith("0#0#0#"))
-                return i_data.Remove(1,4);
+                return NormalizeDataString(i_data.Remove(1,4));
             else if (i_data.StartsWith("0#0#"))
                 return i_data.Remove(1,2);
             else

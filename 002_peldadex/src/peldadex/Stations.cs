@@ -47,10 +47,13 @@ namespace peldadex
                 titleSelRow = (this.XPtabulka.SelectedItems[0]).Index;
             }
 
-            // When called off the UI thread, the call is replayed on the UI thread and the range
-            // is recomputed there; the reselect below still runs on the calling thread as well.
+            // When called off the UI thread, the call is replayed on the UI thread, where the range
+            // is recomputed and the row reselected.
             if (this.InvokeRequired)
+            {
                 this.Invoke(new _ChangeXAxisType(ChangeXAxisType), new object[] { i_type });
+                return;
+            }
             else
             {
                 SetPartialRange(this.PartialRangePercent);
@@ -474,17 +477,19 @@ namespace peldadex
                 // The dialog returns a full path in FileName, and Path.Combine returns the second
                 // argument unchanged when it is rooted.
                 string fileToWrite = Path.Combine(fileDialog.InitialDirectory, fileDialog.FileName);
-                TextWriter tw = new System.IO.StreamWriter(@fileToWrite);
-
-                // write a line of text to the file
-                tw.WriteLine("ID" + Station.CSV_SEP + "Load " + Station.loadUnitStrFull + Station.CSV_SEP + "AVG Power " + Station.powerUnitStr + Station.CSV_SEP + "AVG Velocity " + Station.velUnitStr + Station.CSV_SEP + "% of the best repetion" + Station.CSV_SEP + "PEAK Power " + Station.powerUnitStr + Station.CSV_SEP + "% of the best repetion" + Station.CSV_SEP + "PEAK Velocity " + Station.velUnitStr + Station.CSV_SEP + "% of the best repetion" + Station.CSV_SEP + "Partial AVG Power " + Station.powerUnitStr + Station.CSV_SEP + "% of the best repetion" + Station.CSV_SEP + "Eccentric velocity" + Station.velUnitStr);
-
-                // The row's N_LOAD_REP value follows ID.
-                foreach (DataRow oneRow in dsStationValues.Tables["dtLstvTable"].Rows)
+                using (TextWriter tw = new System.IO.StreamWriter(@fileToWrite))
                 {
-                    tw.WriteLine(oneRow["N_VALUE_ID"].ToString() + CSV_SEP + oneRow["N_LOAD_REP"].ToString() + CSV_SEP + oneRow["N_AVERAGE_POWER"].ToString() + CSV_SEP + Math.Round((double)oneRow["N_AVERAGE_VELOCITY"], 2).ToString() + CSV_SEP + oneRow["N_PERC_AVG_POWER_VEL"].ToString() + CSV_SEP + oneRow["N_PEAK_POWER"].ToString() + CSV_SEP + oneRow["N_PERCENT_PEAK_POWER"].ToString() + CSV_SEP + Math.Round((double)oneRow["N_PEAK_VELOCITY"], 2).ToString() + CSV_SEP + oneRow["N_PERCENT_PEAK_VELOCITY"].ToString() + CSV_SEP + oneRow["N_AVG_PARTIAL_POWER"].ToString() + CSV_SEP + oneRow["N_AVG_PARTIAL_PERCENT"].ToString() + CSV_SEP + Math.Round((double)oneRow["N_ECCEN_VEL"], 2).ToString());
+
+                    // write a line of text to the file
+                    tw.WriteLine("ID" + Station.CSV_SEP + "Load " + Station.loadUnitStrFull + Station.CSV_SEP + "AVG Power " + Station.powerUnitStr + Station.CSV_SEP + "AVG Velocity " + Station.velUnitStr + Station.CSV_SEP + "% of the best repetion" + Station.CSV_SEP + "PEAK Power " + Station.powerUnitStr + Station.CSV_SEP + "% of the best repetion" + Station.CSV_SEP + "PEAK Velocity " + Station.velUnitStr + Station.CSV_SEP + "% of the best repetion" + Station.CSV_SEP + "Partial AVG Power " + Station.powerUnitStr + Station.CSV_SEP + "% of the best repetion" + Station.CSV_SEP + "Eccentric velocity" + Station.velUnitStr);
+
+                    // The row's N_LOAD_REP value follows ID.
+                    foreach (DataRow oneRow in dsStationValues.Tables["dtLstvTable"].Rows)
+                    {
+                        tw.WriteLine(oneRow["N_VALUE_ID"].ToString() + CSV_SEP + oneRow["N_LOAD_REP"].ToString() + CSV_SEP + oneRow["N_AVERAGE_POWER"].ToString() + CSV_SEP + Math.Round((double)oneRow["N_AVERAGE_VELOCITY"], 2).ToString() + CSV_SEP + oneRow["N_PERC_AVG_POWER_VEL"].ToString() + CSV_SEP + oneRow["N_PEAK_POWER"].ToString() + CSV_SEP + oneRow["N_PERCENT_PEAK_POWER"].ToString() + CSV_SEP + Math.Round((double)oneRow["N_PEAK_VELOCITY"], 2).ToString() + CSV_SEP + oneRow["N_PERCENT_PEAK_VELOCITY"].ToString() + CSV_SEP + oneRow["N_AVG_PARTIAL_POWER"].ToString() + CSV_SEP + oneRow["N_AVG_PARTIAL_PERCENT"].ToString() + CSV_SEP + Math.Round((double)oneRow["N_ECCEN_VEL"], 2).ToString());
+                    }
+                    tw.Close();
                 }
-                tw.Close();
             }
             catch (Exception exportException)
             {
@@ -521,22 +526,24 @@ namespace peldadex
                     return;
 
                 string fileToWrite = Path.Combine(fileDialog.InitialDirectory, fileDialog.FileName);
-                TextWriter tw = new System.IO.StreamWriter(@fileToWrite);
+                using (TextWriter tw = new System.IO.StreamWriter(@fileToWrite))
+                {
 
-                // write a line of text to the file
-                tw.WriteLine(Program.GetLngString(LanguageForm.REPETITION_LINE) + " No" + Station.CSV_SEP + Program.GetLngString(LanguageForm.DISPLACEMENT_LINE) + " " + Station.lenghtUnitStr + Station.CSV_SEP + Program.GetLngString(LanguageForm.TIME_LINE) + " [s]" + Station.CSV_SEP + Program.GetLngString(LanguageForm.VELOCITY_LINE) + " " + Station.velUnitStr + Station.CSV_SEP + Program.GetLngString(LanguageForm.FORCE_LINE) + " " + Station.forceUnitStr + Station.CSV_SEP + Program.GetLngString(LanguageForm.POWER_LINE) + " " + Station.powerUnitStr);
+                    // write a line of text to the file
+                    tw.WriteLine(Program.GetLngString(LanguageForm.REPETITION_LINE) + " No" + Station.CSV_SEP + Program.GetLngString(LanguageForm.DISPLACEMENT_LINE) + " " + Station.lenghtUnitStr + Station.CSV_SEP + Program.GetLngString(LanguageForm.TIME_LINE) + " [s]" + Station.CSV_SEP + Program.GetLngString(LanguageForm.VELOCITY_LINE) + " " + Station.velUnitStr + Station.CSV_SEP + Program.GetLngString(LanguageForm.FORCE_LINE) + " " + Station.forceUnitStr + Station.CSV_SEP + Program.GetLngString(LanguageForm.POWER_LINE) + " " + Station.powerUnitStr);
 
-                // Every repetition is stored as its own table named "REP" plus a zero-based index,
-                // so 1 is added for the display number: "REP0" becomes 1.
-                foreach (DataTable OneTable in this.dataholder.DataHolderDataSet.Tables)
-                    foreach (DataRow OneRow in OneTable.Rows)
-                    {
-                        // Velocity and displacement keep 4 decimals, force and power are rounded
-                        // to whole numbers.
-                        tw.WriteLine(((int.Parse(OneTable.TableName.Replace("REP", "")) + 1)).ToString() + CSV_SEP + Math.Round((double)OneRow[DataHolder.ColumnName.d], 4).ToString() + CSV_SEP + Math.Round((double)OneRow[DataHolder.ColumnName.tsum], 4).ToString() + CSV_SEP + Math.Round((double)OneRow[DataHolder.ColumnName.v_regres], 4).ToString() + CSV_SEP + Math.Round((double)OneRow[DataHolder.ColumnName.f_regres]).ToString() + CSV_SEP + Math.Round((double)OneRow[DataHolder.ColumnName.p_regres]).ToString());
-                    }
+                    // Every repetition is stored as its own table named "REP" plus a zero-based index,
+                    // so 1 is added for the display number: "REP0" becomes 1.
+                    foreach (DataTable OneTable in this.dataholder.DataHolderDataSet.Tables)
+                        foreach (DataRow OneRow in OneTable.Rows)
+                        {
+                            // Velocity and displacement keep 4 decimals, force and power are rounded
+                            // to whole numbers.
+                            tw.WriteLine(((int.Parse(OneTable.TableName.Replace("REP", "")) + 1)).ToString() + CSV_SEP + Math.Round((double)OneRow[DataHolder.ColumnName.d], 4).ToString() + CSV_SEP + Math.Round((double)OneRow[DataHolder.ColumnName.tsum], 4).ToString() + CSV_SEP + Math.Round((double)OneRow[DataHolder.ColumnName.v_regres], 4).ToString() + CSV_SEP + Math.Round((double)OneRow[DataHolder.ColumnName.f_regres]).ToString() + CSV_SEP + Math.Round((double)OneRow[DataHolder.ColumnName.p_regres]).ToString());
+                        }
 
-                tw.Close();
+                    tw.Close();
+                }
             }
             catch (Exception exportException)
             {

@@ -186,8 +186,8 @@ namespace peldadex
 
     /// <summary>
     /// Background loop that polls the sensor protocol every 100 ms and mirrors the connection state
-    /// to the status label and base panel. It never exits, and every exception is swallowed so one
-    /// bad message or UI call does not end the worker.
+    /// to the status label and base panel. It never exits, and every exception is logged and the pass
+    /// waits, so one bad message or UI call does not end the worker.
     /// </summary>
     private void bwCommunic_DoWork(object sender, DoWorkEventArgs e)
     {
@@ -246,8 +246,11 @@ namespace peldadex
             }
           }
         }
-        catch
+        catch (Exception ex)
         {
+          // A failing pass is logged and still waits, so the worker does not spin.
+          LOG.Debug(ex);
+          System.Threading.Thread.Sleep(100);
         }
       }
     }
@@ -469,7 +472,7 @@ namespace peldadex
 
     /// <summary>
     /// Rescales the selected repetition, or all of them, to a new load. Power and peak force are
-    /// multiplied by newLoad / Loaded, which assumes they scale linearly with load.
+    /// multiplied by newLoad over the rep's stored load, which assumes they scale linearly with load.
     /// </summary>
     private void modifyLoadToolStripMenuItem_Click(object sender, EventArgs e)
     {
@@ -493,11 +496,12 @@ namespace peldadex
 
           for (int repTableI = selectedFrom; repTableI <= selectedTo; repTableI++)
           {
-            // Example: Loaded = 100 and new load 120 give factor 1.2, so an average power of 500
-            // becomes 600. Loaded must not be zero, or the factor becomes infinite or NaN.
+            // Example: a rep stored at 100 and new load 120 give factor 1.2, so an average power
+            // of 500 becomes 600. The rep's stored load must not be zero, or the factor becomes
+            // infinite or NaN.
             int newLoad = modifyLoadForm.GetNewLoad();
+            double factorLoad = (double)newLoad / Convert.ToDouble(dsStationValues.Tables["dtLstvTable"].Rows[repTableI]["N_LOAD_REP_IN"]);
             dsStationValues.Tables["dtLstvTable"].Rows[repTableI]["N_LOAD_REP_IN"] = newLoad;
-            double factorLoad = (double)newLoad / (double)Loaded;
 
             // Stored values are parsed with the invariant culture so a decimal comma in the system
             // locale does not misread them.
@@ -895,19 +899,18 @@ namespace peldadex
     }
 
     /// <summary>
-    /// The bound is checked before stepping, so an increment bigger than the remaining gap to
-    /// Maximum can still make the Value setter throw.
+    /// A step bigger than the remaining gap to Maximum (or Minimum) stops at that bound.
     /// </summary>
     private static void AddNUDValue(ref NumericUpDown _nud)
     {
       if (_nud.Value < _nud.Maximum)
-        _nud.Value += _nud.Increment;
+        _nud.Value = Math.Min(_nud.Value + _nud.Increment, _nud.Maximum);
     }
 
     private static void SubNUDValue(ref NumericUpDown _nud)
     {
       if (_nud.Value > _nud.Minimum)
-        _nud.Value -= _nud.Increment;
+        _nud.Value = Math.Max(_nud.Value - _nud.Increment, _nud.Minimum);
     }
 
     #endregion

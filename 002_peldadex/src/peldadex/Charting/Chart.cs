@@ -41,6 +41,7 @@ namespace peldadex.Charting
             _zc = i_zc;
             _dataHolder = i_data_holder;
             _dataTableStationValues = i_station_values;
+            _load = i_load;
             if (i_refRowNumberChart == -1)
             {
                 i_refRowNumberChart = StationHelper.GetIndexOfMaxRepetion(_dataTableStationValues);
@@ -76,6 +77,7 @@ namespace peldadex.Charting
             maxX = z1.GraphPane.XAxis.Scale.Max;
             double maxY;
             maxY = z1.GraphPane.YAxis.Scale.Max;
+            z1.Dispose();
 
             MasterPane masterPane = new MasterPane();
 
@@ -157,6 +159,7 @@ namespace peldadex.Charting
             Graphics g = this._zc.CreateGraphics();
 
             masterPane.SetLayout(g, PaneLayout.SingleColumn);
+            g.Dispose();
 
             _zc.AxisChange();
             _zc.Invalidate();

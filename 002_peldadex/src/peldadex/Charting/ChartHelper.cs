@@ -12,12 +12,12 @@ namespace peldadex.Charting
             // The position is given in axis scale units, so the text moves with the data. It is
             // drawn behind all curves.
             TextObj textObj = new TextObj(i_txt, i_x, i_y, CoordType.AxisXYScale, alignH, alignV);
-            textObj.FontSpec = new FontSpec("Courier New", i_size, Color.Black, i_bold, false, false);
+            textObj.FontSpec = new FontSpec("Courier New", i_size, i_col, i_bold, false, false);
             textObj.Location.CoordinateFrame = CoordType.AxisXYScale;
             textObj.FontSpec.Border.IsVisible = false;
             textObj.FontSpec.Fill.IsVisible = false;
-            textObj.Location.AlignH = ZedGraph.AlignH.Left;
-            textObj.Location.AlignV = ZedGraph.AlignV.Bottom;
+            textObj.Location.AlignH = alignH;
+            textObj.Location.AlignV = alignV;
             textObj.ZOrder = ZedGraph.ZOrder.H_BehindAll;
             i_pane.GraphObjList.Add(textObj);
         }

@@ -96,7 +96,7 @@ namespace peldadex.Charting
             double yAtXEnd = massPointList[0].velocityMax;
 
             slopeVelCurve = 0; // initial value, overwritten if more than two points available
-            offsetVelCurve = xEndReal; // initial value, overwritten if more than two points available
+            offsetVelCurve = yAtXStart; // initial value, overwritten if more than two points available
             // A straight-line fit is done only with three or more distinct loads. coef[0] is the
             // intercept and coef[1] is the slope.
             if (massPointList.Count > 2)

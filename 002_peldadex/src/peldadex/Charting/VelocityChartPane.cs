@@ -100,8 +100,8 @@ namespace peldadex.Charting
             double diff = Math.Abs(partialTime - curTime);
             double helpDiff = 2.0 * diff;
             // Steps one index at a time while the distance keeps shrinking. helpPosNumber keeps
-            // the previous, closer index, and the loop stops before either end of the list.
-            while ((diff < helpDiff) && ((helpPosNumber > 0) && (helpPosNumber < ((i_ppl.Count - 1)))))
+            // the previous, closer index, and the loop stops at either end of the list.
+            while ((diff < helpDiff) && ((partialPosNumber > 0) && (partialPosNumber < ((i_ppl.Count - 1)))))
             {
                 helpPosNumber = partialPosNumber;
                 helpDiff = diff;

@@ -168,8 +168,10 @@ namespace peldadex.Classes
                             XmlDocument docCompTbl = new XmlDocument();
                             // TABLE_FILE is stored as "..//" plus the file name, so it resolves
                             // from the parent of the data file's folder, which is where SaveData
-                            // puts the .cmpt file (group\exercise above group\exercise\name).
-                            docCompTbl.Load(FILE.Directory?.ToString() + "\\" + cFile);
+                            // puts the .cmpt file (group\exercise above group\exercise\name). A
+                            // missing table leaves the set without a ranking.
+                            if (File.Exists(FILE.Directory?.ToString() + "\\" + cFile))
+                                docCompTbl.Load(FILE.Directory?.ToString() + "\\" + cFile);
                             if (docCompTbl != null)
                             {
                                 XmlNodeList xmlTbl = docCompTbl.SelectNodes("/competition/person");
@@ -600,7 +602,9 @@ namespace peldadex.Classes
 
             } catch (Exception ex)
             {
+                // A set that cannot be written whole is not saved, and the caller reports it.
                 LOG.Warn(ex);
+                throw;
             }
             // The root is appended only after all children are added, so the document always has
             // exactly one root element.

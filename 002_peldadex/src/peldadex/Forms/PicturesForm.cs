@@ -61,6 +61,13 @@ namespace peldadex.Forms
             {
                 agpBG.Controls.Remove(pictureBoxList[i]);
                 agpBG.Controls.Remove(richTextBoxList[i]);
+                // The removed box and caption own their picture and font, so all four are freed.
+                Image image = pictureBoxList[i].Image;
+                Font font = richTextBoxList[i].Font;
+                pictureBoxList[i].Dispose();
+                richTextBoxList[i].Dispose();
+                if (image != null) image.Dispose();
+                font.Dispose();
             }
             // Reset before the lists are cleared so selectedPicture never indexes a removed
             // caption.
