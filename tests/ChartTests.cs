@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Drawing;
 using System.Collections.Generic;
-using System.Reflection;
 using System.Windows.Forms;
 using GALROTRA.Beast.Protocol;
 using GALROTRA.Beast.Protocol.Events.Tiger;
@@ -73,11 +72,6 @@ public class ChartTests
         Assert.Equal(new object[] { Color.Red, AlignH.Center, AlignV.Top }, new object[] { text.FontSpec.FontColor, text.Location.AlignH, text.Location.AlignV });
     }
 
-    private static void Call(Station st, string method, params object[] args)
-    {
-        typeof(Station).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(st, args);
-    }
-
     /// <summary>Modify Load with its dialog answered: the new load, for the selected rep or all.</summary>
     private static void ModifyLoad(Station st, int load, bool allReps)
     {
@@ -95,7 +89,7 @@ public class ChartTests
                     }
             };
             timer.Start();
-            Call(st, "modifyLoadToolStripMenuItem_Click", st, EventArgs.Empty);
+            CompetitionTests.Call(st, "modifyLoadToolStripMenuItem_Click", st, EventArgs.Empty);
         }
     }
 

@@ -27,7 +27,7 @@ public class CompetitionTests
         Assert.Equal(new[] { 1, 1, 3 }, CompetitionForm.competitors.ConvertAll(c => c.MAXPeakForce_Rank).ToArray());
     }
 
-    private static void Call(Station st, string method, params object[] args)
+    internal static void Call(Station st, string method, params object[] args)
     {
         typeof(Station).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(st, args);
     }

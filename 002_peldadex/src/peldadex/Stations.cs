@@ -488,7 +488,6 @@ namespace peldadex
                     {
                         tw.WriteLine(oneRow["N_VALUE_ID"].ToString() + CSV_SEP + oneRow["N_LOAD_REP"].ToString() + CSV_SEP + oneRow["N_AVERAGE_POWER"].ToString() + CSV_SEP + Math.Round((double)oneRow["N_AVERAGE_VELOCITY"], 2).ToString() + CSV_SEP + oneRow["N_PERC_AVG_POWER_VEL"].ToString() + CSV_SEP + oneRow["N_PEAK_POWER"].ToString() + CSV_SEP + oneRow["N_PERCENT_PEAK_POWER"].ToString() + CSV_SEP + Math.Round((double)oneRow["N_PEAK_VELOCITY"], 2).ToString() + CSV_SEP + oneRow["N_PERCENT_PEAK_VELOCITY"].ToString() + CSV_SEP + oneRow["N_AVG_PARTIAL_POWER"].ToString() + CSV_SEP + oneRow["N_AVG_PARTIAL_PERCENT"].ToString() + CSV_SEP + Math.Round((double)oneRow["N_ECCEN_VEL"], 2).ToString());
                     }
-                    tw.Close();
                 }
             }
             catch (Exception exportException)
@@ -541,8 +540,6 @@ namespace peldadex
                             // to whole numbers.
                             tw.WriteLine(((int.Parse(OneTable.TableName.Replace("REP", "")) + 1)).ToString() + CSV_SEP + Math.Round((double)OneRow[DataHolder.ColumnName.d], 4).ToString() + CSV_SEP + Math.Round((double)OneRow[DataHolder.ColumnName.tsum], 4).ToString() + CSV_SEP + Math.Round((double)OneRow[DataHolder.ColumnName.v_regres], 4).ToString() + CSV_SEP + Math.Round((double)OneRow[DataHolder.ColumnName.f_regres]).ToString() + CSV_SEP + Math.Round((double)OneRow[DataHolder.ColumnName.p_regres]).ToString());
                         }
-
-                    tw.Close();
                 }
             }
             catch (Exception exportException)
