@@ -188,6 +188,6 @@ public class AdminCenterTests
             Assert.NotNull(node(group));
             admin.Hide();
         });
-        Assert.NotNull(SportRepo.GetByNameSinge(group));
+        Assert.NotNull(SportRepo.GetByNameSingle(group));
     }
 }

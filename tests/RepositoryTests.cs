@@ -35,7 +35,7 @@ public class RepositoryTests
         Assert.Equal(new[] { "Athletics", "Boxing" }, SportRepo.GetAll().Select(s => s.S_SPORT_NAME));
         Assert.Equal("Boxing", SportRepo.GetByPK(b.N_SPORT_ID).S_SPORT_NAME);
         Assert.Single(SportRepo.GetByName("Athletics"));
-        Assert.Null(SportRepo.GetByNameSinge("Chess"));
+        Assert.Null(SportRepo.GetByNameSingle("Chess"));
 
         // DirectoryPELDADEX reads the same table with its own SQL.
         using (var db = new SQLiteConnection(Db.ConnectionString))
@@ -64,7 +64,7 @@ public class RepositoryTests
         var stored = TraineeRepo.GetByPK(trainee.N_MAN_ID);
         Assert.Equal(81.5, stored.N_WEIGHT);
         Assert.Equal(new DateTime(1990, 5, 1), stored.D_BIRTH);
-        Assert.Equal("Judo", stored.Sport_Id);
+        Assert.Equal("Judo", stored.Sport_Name);
 
         TraineeRepo.Delete(stored);
         Assert.Empty(TraineeRepo.GetAllTrainees());
@@ -83,7 +83,7 @@ public class RepositoryTests
         Assert.Equal(new[] { "Kovac", "Novak" }, TraineeRepo.GetByGroupCmb(judo.N_SPORT_ID).Select(t => t.S_NUM_NAME));
         Assert.Equal("Horvat", TraineeRepo.GetByIB(7, rowing.N_SPORT_ID).S_NAME);
         Assert.Null(TraineeRepo.GetByIB(8, rowing.N_SPORT_ID));
-        Assert.Equal("Novak", TraineeRepo.GetByNameSinge("Novak").S_NAME);
+        Assert.Equal("Novak", TraineeRepo.GetByNameSingle("Novak").S_NAME);
         Assert.Single(TraineeRepo.GetByName("Kovac"));
         Assert.Equal(new[] { "Kovac", "Novak" }, TraineeRepo.GetByNameLike("ov").Select(t => t.S_NAME).OrderBy(n => n));
         Assert.Empty(TraineeRepo.GetByNameLike("xyz"));

@@ -28,7 +28,7 @@ namespace Repository.Domain
         /// <summary>
         /// Read-only sport name for display; an empty string when no sport is set.
         /// </summary>
-        public virtual string Sport_Id
+        public virtual string Sport_Name
         {
             get { return N_GROUP_ID == null ? "" : N_GROUP_ID.S_SPORT_NAME; }
         }

@@ -133,14 +133,13 @@ namespace Repository.Helpers
         }
 
         /// <summary>
-        /// The parameter is matched against S_KEY, not N_ID; a duplicate key makes SingleOrDefault
-        /// throw.
+        /// The key is matched against S_KEY; a duplicate key makes SingleOrDefault throw.
         /// </summary>
-        public static Configuration GetByKey(string id)
+        public static Configuration GetByKey(string key)
         {
             using (var session = Db.Session())
             {
-                var result = session.QueryOver<Configuration>().Where(x => x.S_KEY == id).SingleOrDefault<Configuration>();
+                var result = session.QueryOver<Configuration>().Where(x => x.S_KEY == key).SingleOrDefault<Configuration>();
                 return result;
             }
         }

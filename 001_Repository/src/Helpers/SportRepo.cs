@@ -90,7 +90,7 @@ namespace Repository.Helpers
 		/// Returns null when no name matches and throws on duplicate names; GetByName is the
 		/// variant that tolerates duplicates.
 		/// </summary>
-		public static Sport GetByNameSinge(string i_name)
+		public static Sport GetByNameSingle(string i_name)
 		{
 			using (var session = Db.Session())
 			{

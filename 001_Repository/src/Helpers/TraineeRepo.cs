@@ -143,7 +143,7 @@ namespace Repository.Helpers
         /// <summary>
         /// Throws when two trainees share the exact name; GetByName returns every match instead.
         /// </summary>
-        public static Trainee GetByNameSinge(string name)
+        public static Trainee GetByNameSingle(string name)
         {
             using (var session = Db.Session())
             {
