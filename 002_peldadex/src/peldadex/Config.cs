@@ -16,11 +16,11 @@ namespace peldadex
         /// Reports are stored under the user's Documents folder. The database and log live in the
         /// roaming AppData folder instead.
         /// </summary>
-        public static string C_DATA_STORE_PATH = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "QuatalixSportsMachines");
+        public static string C_DATA_STORE_PATH = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), C_WORKING_DIR);
 
-        public static string C_DATA_REPORTS_PATH = Path.Combine(C_DATA_STORE_PATH, "Reports");
+        public static string C_DATA_REPORTS_PATH = Path.Combine(C_DATA_STORE_PATH, C_REPORTS_DIR);
 
-        public static string C_DB_FILE_PATH = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "QuatalixSportsMachines");
+        public static string C_DB_FILE_PATH = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), C_WORKING_DIR);
         public static string C_DB_SERVER_TYPE = "SQLite Embedded";
         public static string C_DB_NAME = peldadex.Properties.Settings.Default.DB_NAME;
         /// <summary>

@@ -346,13 +346,13 @@ namespace peldadex
                 {
                     // e.Result throws when the download failed. The catch below logs it instead of
                     // showing anything.
-                    string verXX = System.Text.Encoding.UTF8.GetString(e.Result);
+                    string latestVersion = System.Text.Encoding.UTF8.GetString(e.Result);
                     // Versions are compared as integers with the dots removed, so "2.1.8" becomes
                     // 218 and beats 217. Non-numeric text throws and is logged by the catch below.
-                    int newVer = int.Parse(verXX.Replace(".", ""));
+                    int newVer = int.Parse(latestVersion.Replace(".", ""));
                     if (newVer > int.Parse(swVersion.Replace(".", "")))
                     {
-                        string message = $"\n\n New version of Quatalix Power Analyzer has been realeased!\n Version ({verXX}) is available at http://www.vendor.example\n\n Copyright © Quatalix Sports Machines 2019";
+                        string message = $"\n\n New version of Quatalix Power Analyzer has been realeased!\n Version ({latestVersion}) is available at http://www.vendor.example\n\n Copyright © Quatalix Sports Machines 2019";
                         MMB.ManagedMessageBox.ShowMessage(message);
                     }
                 }
@@ -377,7 +377,7 @@ namespace peldadex
             {
                 if (!doGetAvailablePorts)
                 {
-                    int intTemp = cmbComPort.SelectedIndex;
+                    int indexToSelect = cmbComPort.SelectedIndex;
                     cmbComPort.Items.Clear();
                     foreach (var i in comPortInfoList)
                     {
@@ -393,10 +393,10 @@ namespace peldadex
                             cmbComPort.Items.Add(new ComboboxItem(i.AliasName, i.AliasName + " - in use"));
                             // The selection follows the in-use port, so the combo shows the port
                             // the station holds.
-                            intTemp = cmbComPort.Items.Count - 1;
+                            indexToSelect = cmbComPort.Items.Count - 1;
                         }
                     }
-                    cmbComPort.SelectedIndex = intTemp;
+                    cmbComPort.SelectedIndex = indexToSelect;
                     return true;
                 }
                 else
@@ -759,7 +759,7 @@ namespace peldadex
         {
 
             i_st.IsMicromputerSetupEnabled = true;
-            i_st.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
+            i_st.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left;
             i_st.Dock = DockStyle.Fill;
             i_st.Width = 1300;
             i_st.Visible = true;
@@ -1142,15 +1142,15 @@ namespace peldadex
         public void UpdateVisualStyle(bool isResized, bool makeMeMax)
         {
             Stvorcovanie();
-            // A resize relayouts only when myVisualStyle's underlying value is 0. Other styles
-            // keep the size fixed when they were chosen.
-            if (isResized && ((int)myVisualStyle) != 0)
+            // A resize relayouts only in the complete visual style. Other styles keep the size
+            // fixed when they were chosen.
+            if (isResized && myVisualStyle != EVisualStyle.CompleteVisualStyle)
             {
 
             }
             else
             {
-                int xx = SystemInformation.VerticalResizeBorderThickness;
+                int resizeBorder = SystemInformation.VerticalResizeBorderThickness;
 
                 // All menu items take their height from agpVisStyle, so the buttons, labels and
                 // combo share one row height.
@@ -1186,10 +1186,9 @@ namespace peldadex
                     lblUSBStatus.Location = LocationNeibr(agpRefreshUSB.Location, agpRefreshUSB.Size);
                     lblUSBStatus.AutoSize = false;
                     lblUSBStatus.Size = new Size(lblUSBStatus.Size.Width, menuHeight);
-                    Point p = LocationNeibr(lblUSBStatus.Location, lblUSBStatus.Size);
-                    cmbComPort.Location = p;
+                    cmbComPort.Location = LocationNeibr(lblUSBStatus.Location, lblUSBStatus.Size);
                     // Subtracting the resize border thickness keeps the combo inside the menu row.
-                    SetComboBoxHeight(cmbComPort.Handle, menuHeight - xx);
+                    SetComboBoxHeight(cmbComPort.Handle, menuHeight - resizeBorder);
                     cmbComPort.Refresh();
 
                     lblStatusMicrocomputer.Location = LocationNeibr(cmbComPort.Location, cmbComPort.Size);
@@ -1243,16 +1242,15 @@ namespace peldadex
                     UpravAGPPodlaSuseda(menuHeight, ref agpVisStyle, new Size(0, 0), new Point(0, 0));
 
                     UpravAGPPodlaSuseda(menuHeight, ref agpSave, agpVisStyle.Size, agpVisStyle.Location);
-                    Point p = LocationNeibr(agpSave.Location, agpSave.Size);
-                    cmbComPort.Location = p;
-                    SetComboBoxHeight(cmbComPort.Handle, menuHeight - xx);
+                    cmbComPort.Location = LocationNeibr(agpSave.Location, agpSave.Size);
+                    SetComboBoxHeight(cmbComPort.Handle, menuHeight - resizeBorder);
                     cmbComPort.Refresh();
 
                     lblStatusMicrocomputer.Location = LocationNeibr(cmbComPort.Location, cmbComPort.Size);
                     lblStatusMicrocomputer.AutoSize = false;
-                    int xxx = lblStatusMicrocomputer.Size.Width;
+                    int statusWidth = lblStatusMicrocomputer.Size.Width;
                     lblStatusMicrocomputer.AutoSize = false;
-                    lblStatusMicrocomputer.Size = new Size(xxx, menuHeight);
+                    lblStatusMicrocomputer.Size = new Size(statusWidth, menuHeight);
 
                     agpHelp.Size = new Size(lblHelp.Size.Width, menuHeight);
                     lblHelp.Location = new Point(0, (agpHelp.Height / 2) - (lblHelp.Height / 2));
@@ -1274,7 +1272,7 @@ namespace peldadex
                     // The window is cut down to the station base panel's width and the area above
                     // the graph. Padding is three resize borders on each axis, plus the caption
                     // and the menu row.
-                    Size = new System.Drawing.Size(myStation.agpBasePanel.Location.X + screenRectangle.Width + (3 * xx), SystemInformation.CaptionHeight + menuHeight + myStation.zgcOneGraph.Location.Y + (3 * xx));
+                    Size = new System.Drawing.Size(myStation.agpBasePanel.Location.X + screenRectangle.Width + (3 * resizeBorder), SystemInformation.CaptionHeight + menuHeight + myStation.zgcOneGraph.Location.Y + (3 * resizeBorder));
                     // Fixing MaximumSize to this size stops the user from enlarging the compact
                     // window.
                     MaximumSize = Size;

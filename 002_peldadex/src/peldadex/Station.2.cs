@@ -825,8 +825,8 @@ namespace peldadex
         private volatile bool velUpKeep = false;
         #endregion
 
-        #region "Platne premenne pre Power+/- v Trainingu IDWA #215"
-        private int isPressed = 0;
+        #region "Platne premenne pre Power+/- v Trainingu"
+        private int pressedTicks = 0;
         private int timeDelay = 0;
         private int nudIncrement = 0;
         #endregion
@@ -840,7 +840,7 @@ namespace peldadex
 
         private System.ComponentModel.IContainer components = null;
 
-        public Station() //CONSTR.
+        public Station()
         {
             // Prevents the flickering of controls.
             this.SetStyle(ControlStyles.OptimizedDoubleBuffer, true);
@@ -850,9 +850,9 @@ namespace peldadex
             CreateHandle();
 
             //nasatvim okraje pre 2hl graf
-            zgcOneGraph.MasterPane.Margin.All = (float)(10);
-            zgcOneGraph.MasterPane.Margin.Top = (float)(100);
-            zgcOneGraph.MasterPane.Margin.Bottom = (float)(100);
+            zgcOneGraph.MasterPane.Margin.All = 10;
+            zgcOneGraph.MasterPane.Margin.Top = 100;
+            zgcOneGraph.MasterPane.Margin.Bottom = 100;
 
             //Iniyicializacia kontextu
             ctx = ContextRegistry.GetContext();
@@ -873,9 +873,9 @@ namespace peldadex
             reportsControl = (GALROTRA.Reports.Controls.ControlReports)
                 ctx.GetObject("GALROTRA_Reports_Controls_ControlReports");
 
-            ((Control)this.reportsControl).Visible = false;  //reset
-            ((Control)this.reportsControl).Dock = DockStyle.Fill;
-            this.Controls.Add((Control)this.reportsControl);
+            this.reportsControl.Visible = false;  //reset
+            this.reportsControl.Dock = DockStyle.Fill;
+            this.Controls.Add(this.reportsControl);
             this.reportsControl.OnRenderingComplete += new EventHandler(this.reportsControl_OnRenderingComplete);
 
             UserInitialization();

@@ -114,8 +114,8 @@ namespace peldadex
                 else
                 {
                     isDrawGraphNecessary = false;
-                    string test = "000000#000000";
-                    foreach (string s in test.Split('#'))
+                    string zeroSamples = "000000#000000";
+                    foreach (string s in zeroSamples.Split('#'))
                     {
                         lsttmp.Add(int.Parse(s));
                     }
@@ -315,8 +315,7 @@ namespace peldadex
 					for (int i = 0; i < cmbTrainee.Items.Count; i++)
 					{
 						TraineeCmb tc = (TraineeCmb)cmbTrainee.Items[i];
-						string str2 = tc.S_NAME;
-						if (str2.Contains(i_file.MAN_NAME))
+						if (tc.S_NAME.Contains(i_file.MAN_NAME))
 						{
 							cmbTrainee.SelectedIndex = i;
 						}

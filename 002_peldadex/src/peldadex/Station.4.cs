@@ -325,8 +325,8 @@ namespace peldadex
                 XPTableModel.Rows.Clear();
                 return;
             }
-            int prevLoad = -1, currLoad = -1, currDisp = -1;
-            double prevDisp = -1;
+            int prevLoad = -1, currLoad = -1, roundedDisp = -1;
+            double exactDisp = -1;
             XPTable.Models.Row xpRow;
             DataRow dataRow = null;
             int i = 0;
@@ -419,23 +419,22 @@ namespace peldadex
                     }
                     prevLoad = currLoad;
 
-                    // Despite the names, prevDisp holds the exact displacement and currDisp holds
-                    // it rounded to an int. So the two decimals are shown unless the value is
-                    // already whole. Example: 42.37 shows "42.37", and 42.0 shows "42".
-                    prevDisp = Convert.ToDouble(dataRow["N_DISP_REP"]);
-                    currDisp = Convert.ToInt32(dataRow["N_DISP_REP"]);
+                    // The two decimals are shown unless the value is already whole. Example: 42.37 shows "42.37",
+                    // and 42.0 shows "42".
+                    exactDisp = Convert.ToDouble(dataRow["N_DISP_REP"]);
+                    roundedDisp = Convert.ToInt32(dataRow["N_DISP_REP"]);
                     // A displacement that rounds to 0 or below is shown blank.
-                    if (currDisp > 0)
+                    if (roundedDisp > 0)
                     {
-                        if (prevDisp != currDisp)
+                        if (exactDisp != roundedDisp)
                         {
-                            xpRow.Cells[i].Data = prevDisp.ToString("0.00");
+                            xpRow.Cells[i].Data = exactDisp.ToString("0.00");
                             xpRow.Cells[i].Text = xpRow.Cells[i].Data.ToString();
                             i++;// 3
                         }
                         else
                         {
-                            xpRow.Cells[i].Data = currDisp.ToString();
+                            xpRow.Cells[i].Data = roundedDisp.ToString();
                             xpRow.Cells[i].Text = xpRow.Cells[i].Data.ToString();
                             i++;// 3
                         }

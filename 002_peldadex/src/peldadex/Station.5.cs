@@ -35,7 +35,7 @@ namespace peldadex
 
             NewSize = this.label1.Size;
             NewSize.Width = this.alphaGradientPanel1.Width - 4;
-            label1.Size = (System.Drawing.Size)NewSize;
+            label1.Size = NewSize;
 
 
             NewLocation = this.lblLineReps.Location;
@@ -44,7 +44,7 @@ namespace peldadex
 
             NewSize = this.lblLineReps.Size;
             NewSize.Width = this.agpBasePanel.Width - 4;
-            lblLineReps.Size = (System.Drawing.Size)NewSize;
+            lblLineReps.Size = NewSize;
 
 
 
@@ -54,21 +54,21 @@ namespace peldadex
             // sits 3 px right of centre (rbs_off is -3), and the right control starts 9 px right
             // of centre. With a width of 300 and a left control 80 wide, the left X is 150-80+3=73
             // and the right X is 159.
-            NewLocation.X = (int)NewSize.Width / 2 - this.rbShowAVGPower.Size.Width - rbs_off + ogp_off;
+            NewLocation.X = NewSize.Width / 2 - this.rbShowAVGPower.Size.Width - rbs_off + ogp_off;
             this.rbShowAVGPower.Location = NewLocation;
-            NewLocation.X = (int)NewSize.Width / 2 + rbs_off2 + ogp_off;
+            NewLocation.X = NewSize.Width / 2 + rbs_off2 + ogp_off;
             this.rbShowAVGVelocity.Location = NewLocation;
 
             NewLocation = this.rbShowAVGPowerPartial.Location;
-            NewLocation.X = (int)NewSize.Width / 2 - this.rbShowAVGPowerPartial.Size.Width - rbs_off + ogp_off;
+            NewLocation.X = NewSize.Width / 2 - this.rbShowAVGPowerPartial.Size.Width - rbs_off + ogp_off;
             this.rbShowAVGPowerPartial.Location = NewLocation;
-            NewLocation.X = (int)NewSize.Width / 2 + rbs_off2 + ogp_off;
+            NewLocation.X = NewSize.Width / 2 + rbs_off2 + ogp_off;
             this.rbShowPeakVelocity.Location = NewLocation;
 
             NewLocation = this.rbShowPeakPower.Location;
-            NewLocation.X = (int)NewSize.Width / 2 - this.rbShowPeakPower.Size.Width - rbs_off + ogp_off;
+            NewLocation.X = NewSize.Width / 2 - this.rbShowPeakPower.Size.Width - rbs_off + ogp_off;
             this.rbShowPeakPower.Location = NewLocation;
-            NewLocation.X = (int)NewSize.Width / 2 + rbs_off2 + ogp_off;
+            NewLocation.X = NewSize.Width / 2 + rbs_off2 + ogp_off;
             this.rbShowPeakForce.Location = NewLocation;
 
 
@@ -77,27 +77,27 @@ namespace peldadex
             // agpPersonalInfoCombo's width, not on alphaGradientPanel1's.
             NewSize = this.agpPersonalInfoCombo.Size;
             NewLocation = this.rbAvgPower.Location;
-            NewLocation.X = (int)NewSize.Width / 2 - this.rbAvgPower.Size.Width - rbs_off + ogp_off;
+            NewLocation.X = NewSize.Width / 2 - this.rbAvgPower.Size.Width - rbs_off + ogp_off;
             this.rbAvgPower.Location = NewLocation;
-            NewLocation.X = (int)NewSize.Width / 2 + rbs_off2 + ogp_off;
+            NewLocation.X = NewSize.Width / 2 + rbs_off2 + ogp_off;
             this.rbAvgVelocity.Location = NewLocation;
 
             NewLocation = this.rbPartialAvgPower.Location;
-            NewLocation.X = (int)NewSize.Width / 2 - this.rbPartialAvgPower.Size.Width - rbs_off + ogp_off;
+            NewLocation.X = NewSize.Width / 2 - this.rbPartialAvgPower.Size.Width - rbs_off + ogp_off;
             this.rbPartialAvgPower.Location = NewLocation;
-            NewLocation.X = (int)NewSize.Width / 2 + rbs_off2 + ogp_off;
+            NewLocation.X = NewSize.Width / 2 + rbs_off2 + ogp_off;
             this.rbPeakVelocity.Location = NewLocation;
 
             NewLocation = this.rbPeakPower.Location;
-            NewLocation.X = (int)NewSize.Width / 2 - this.rbPeakPower.Size.Width - rbs_off + ogp_off;
+            NewLocation.X = NewSize.Width / 2 - this.rbPeakPower.Size.Width - rbs_off + ogp_off;
             this.rbPeakPower.Location = NewLocation;
-            NewLocation.X = (int)NewSize.Width / 2 + rbs_off2 + ogp_off;
+            NewLocation.X = NewSize.Width / 2 + rbs_off2 + ogp_off;
             this.rbPeakForce.Location = NewLocation;
 
             NewLocation = this.chbEccVel.Location;
-            NewLocation.X = (int)NewSize.Width / 2 - this.chbEccVel.Size.Width - rbs_off + ogp_off;
+            NewLocation.X = NewSize.Width / 2 - this.chbEccVel.Size.Width - rbs_off + ogp_off;
             this.chbEccVel.Location = NewLocation;
-            NewLocation.X = (int)NewSize.Width / 2 + rbs_off2 + ogp_off;
+            NewLocation.X = NewSize.Width / 2 + rbs_off2 + ogp_off;
             this.chbRestTime.Location = NewLocation;
 
 
@@ -122,7 +122,7 @@ namespace peldadex
 
             NewSize = this.XPtabulka.Size;
             NewSize.Height = this.agpTableHeader.Height;
-            this.agpTableHeader.Size = (System.Drawing.Size)NewSize;
+            this.agpTableHeader.Size = NewSize;
 
             NewLocation = this.bar1.Location;
             // Header dividers follow the right edge of their column, shifted left by the
@@ -236,42 +236,42 @@ namespace peldadex
             NewLocation.Y = 0;
             NewSize.Height = agpTableHeader.Height;
             bar1.Location = NewLocation;
-            bar1.Size = (System.Drawing.Size)NewSize;
+            bar1.Size = NewSize;
 
             NewLocation = bar2.Location;
             NewSize = bar2.Size;
             NewLocation.Y = 0;
             NewSize.Height = agpTableHeader.Height;
             bar2.Location = NewLocation;
-            bar2.Size = (System.Drawing.Size)NewSize;
+            bar2.Size = NewSize;
 
             NewLocation = bar3.Location;
             NewSize = bar3.Size;
             NewLocation.Y = 0;
             NewSize.Height = agpTableHeader.Height;
             bar3.Location = NewLocation;
-            bar3.Size = (System.Drawing.Size)NewSize;
+            bar3.Size = NewSize;
 
             NewLocation = bar6.Location;
             NewSize = bar6.Size;
             NewLocation.Y = 0;
             NewSize.Height = agpTableHeader.Height;
             bar6.Location = NewLocation;
-            bar6.Size = (System.Drawing.Size)NewSize;
+            bar6.Size = NewSize;
 
             NewLocation = bar10.Location;
             NewSize = bar10.Size;
             NewLocation.Y = 0;
             NewSize.Height = agpTableHeader.Height;
             bar10.Location = NewLocation;
-            bar10.Size = (System.Drawing.Size)NewSize;
+            bar10.Size = NewSize;
 
             NewLocation = bar14.Location;
             NewSize = bar14.Size;
             NewLocation.Y = 0;
             NewSize.Height = agpTableHeader.Height;
             bar14.Location = NewLocation;
-            bar14.Size = (System.Drawing.Size)NewSize;
+            bar14.Size = NewSize;
 
             //lines
 
@@ -281,63 +281,63 @@ namespace peldadex
 
             NewSize = lblLineHeader1.Size;
             NewSize.Width = bar14.Location.X - bar3.Location.X;
-            lblLineHeader1.Size = (System.Drawing.Size)NewSize;
+            lblLineHeader1.Size = NewSize;
 
             NewLocation = bar4.Location;
             NewSize = bar4.Size;
             NewLocation.Y = lblLineHeader1.Location.Y;
             NewSize.Height = agpTableHeader.Height - NewLocation.Y;
             bar4.Location = NewLocation;
-            bar4.Size = (System.Drawing.Size)NewSize;
+            bar4.Size = NewSize;
 
             NewLocation = bar5.Location;
             NewSize = bar5.Size;
             NewLocation.Y = lblLineHeader1.Location.Y;
             NewSize.Height = agpTableHeader.Height - NewLocation.Y;
             bar5.Location = NewLocation;
-            bar5.Size = (System.Drawing.Size)NewSize;
+            bar5.Size = NewSize;
 
             NewLocation = bar7.Location;
             NewSize = bar7.Size;
             NewLocation.Y = lblLineHeader1.Location.Y;
             NewSize.Height = agpTableHeader.Height - NewLocation.Y;
             bar7.Location = NewLocation;
-            bar7.Size = (System.Drawing.Size)NewSize;
+            bar7.Size = NewSize;
 
             NewLocation = bar8.Location;
             NewSize = bar8.Size;
             NewLocation.Y = lblLineHeader1.Location.Y;
             NewSize.Height = agpTableHeader.Height - NewLocation.Y;
             bar8.Location = NewLocation;
-            bar8.Size = (System.Drawing.Size)NewSize;
+            bar8.Size = NewSize;
 
             NewLocation = bar9.Location;
             NewSize = bar9.Size;
             NewLocation.Y = lblLineHeader1.Location.Y;
             NewSize.Height = agpTableHeader.Height - NewLocation.Y;
             bar9.Location = NewLocation;
-            bar9.Size = (System.Drawing.Size)NewSize;
+            bar9.Size = NewSize;
 
             NewLocation = bar11.Location;
             NewSize = bar11.Size;
             NewLocation.Y = lblLineHeader1.Location.Y;
             NewSize.Height = agpTableHeader.Height - NewLocation.Y;
             bar11.Location = NewLocation;
-            bar11.Size = (System.Drawing.Size)NewSize;
+            bar11.Size = NewSize;
 
             NewLocation = bar12.Location;
             NewSize = bar12.Size;
             NewLocation.Y = lblLineHeader1.Location.Y;
             NewSize.Height = agpTableHeader.Height - NewLocation.Y;
             bar12.Location = NewLocation;
-            bar12.Size = (System.Drawing.Size)NewSize;
+            bar12.Size = NewSize;
 
             NewLocation = bar13.Location;
             NewSize = bar13.Size;
             NewLocation.Y = lblLineHeader1.Location.Y;
             NewSize.Height = agpTableHeader.Height - NewLocation.Y;
             bar13.Location = NewLocation;
-            bar13.Size = (System.Drawing.Size)NewSize;
+            bar13.Size = NewSize;
         }
 
         /// <summary>
@@ -751,10 +751,10 @@ namespace peldadex
             UpdateLabelsUnitsInTable();
             // The selected row is saved before the table is rebuilt in the new units and restored
             // afterwards.
-            int noOfLines = GetTableSelectedIndex(XPtabulka);
+            int selectedRowIndex = GetTableSelectedIndex(XPtabulka);
             FillXPTable();
-            XPTableModel.SelectRow(noOfLines);
-            AfterSelectedXPTabulkaItemChanged(noOfLines);
+            XPTableModel.SelectRow(selectedRowIndex);
+            AfterSelectedXPTabulkaItemChanged(selectedRowIndex);
             ActiveLabelsOnDisplay(this.rbShowAVGPower);
 
         }

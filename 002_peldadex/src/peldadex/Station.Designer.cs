@@ -67,7 +67,7 @@ namespace peldadex
             }
             competitionData.Tables.Add(DataTableCompetition);
 
-            double valueMultiplier = (int)myMC_LoadUnits == 0 ? 1.0 : 0.4539; //1.0 if Lb else it is Kg
+            double valueMultiplier = myMC_LoadUnits == E_MC_LoadUnits.E_MC_LoadUnits_KG ? 1.0 : 0.4539;
             for (int kl = 0; kl < dataholder.DataHolderDataSet.Tables.Count; kl++)
             {
                 foreach (DataRow row in dataholder.DataHolderDataSet.Tables[kl].Rows)
@@ -197,10 +197,9 @@ namespace peldadex
                 else
                     isDrawGraphNecessary = true;
 
-                DataTable d = dsStationValues.Tables["dtLstvTable"];
                 //DrawingGraph
-                chartVPF = new peldadex.Charting.Chart(zgcOneGraph, dataholder, d, m_refRowNumber, i_rownumber, (double)Loaded);
-                chartVPF_All = new peldadex.Charting.Chart(MainForm.mainForm.graphsForm.zgcAllGraphs, dataholder, dsStationValues.Tables["dtLstvTable"], m_refRowNumber, i_rownumber, (double)Loaded);
+                chartVPF = new peldadex.Charting.Chart(zgcOneGraph, dataholder, dsStationValues.Tables["dtLstvTable"], m_refRowNumber, i_rownumber, Loaded);
+                chartVPF_All = new peldadex.Charting.Chart(MainForm.mainForm.graphsForm.zgcAllGraphs, dataholder, dsStationValues.Tables["dtLstvTable"], m_refRowNumber, i_rownumber, Loaded);
 
                 UpdateChartTitle(i_rownumber);
 
@@ -337,8 +336,8 @@ namespace peldadex
             if (!(AudioLimitMin < AudioLimitMax - 1))
             { AudioLimitMin = AudioLimitMax - 1; }
 
-            int _minMaxForColoring = AudioLimitMax;
-            int _maxForColoring = AudioLimitMin;
+            int _maxForColoring = AudioLimitMax;
+            int _minForColoring = AudioLimitMin;
             int _maxProcImpulse = AudioLimitMax;
             int _minProcImpulse = AudioLimitMin;
 
@@ -346,8 +345,8 @@ namespace peldadex
             {
                 if (rbAvgVelocity.Checked)
                 {
-                    _minMaxForColoring = VelVBTLimitMax;
-                    _maxForColoring = VelVBTLimitMin;
+                    _maxForColoring = VelVBTLimitMax;
+                    _minForColoring = VelVBTLimitMin;
                 }
                 _maxProcImpulse = 10000 / VelVBTLimitMax;
                 _minProcImpulse = 100 * VelVBTLimitMin / VelVBTLimitMax;
@@ -369,7 +368,7 @@ namespace peldadex
             }
             lblLineBlue.Invoke((MethodInvoker)(() => lblLineBlue.Location = new Point(linePos, this._lineMinMaxYPosition)));
 
-            pbcAveragePowerPercent.MaxColorValue = _minMaxForColoring;
+            pbcAveragePowerPercent.MaxColorValue = _maxForColoring;
             pgcPeakPowerPercent.MaxColorValue = AudioLimitMax;
             pgcPeakVelocityPercent.MaxColorValue = AudioLimitMax;
             pgcPartialAveragePowerPercent.MaxColorValue = AudioLimitMax;
@@ -387,7 +386,7 @@ namespace peldadex
                 lblLineRed.Invoke((MethodInvoker)(() => lblLineRed.Visible = false));
             lblLineRed.Invoke((MethodInvoker)(() => lblLineRed.Location = new Point(linePos, this._lineMinMaxYPosition)));
 
-            pbcAveragePowerPercent.MinColorValue = _maxForColoring;
+            pbcAveragePowerPercent.MinColorValue = _minForColoring;
             pgcPeakPowerPercent.MinColorValue = AudioLimitMin;
             pgcPeakVelocityPercent.MinColorValue = AudioLimitMin;
             pgcPartialAveragePowerPercent.MinColorValue = AudioLimitMin;

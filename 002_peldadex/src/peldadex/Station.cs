@@ -673,13 +673,13 @@ namespace peldadex
                     // The default caption offers deleting only the last repetition. Units whose
                     // firmware and type pass CanDelActualLine get the caption for deleting the
                     // selected line instead.
-                    string chbText = Program.GetLngString(LanguageForm.DELETE_LAST_REP_LINE);
+                    string deleteRepCaption = Program.GetLngString(LanguageForm.DELETE_LAST_REP_LINE);
                     if (Classes.Features.CanDelActualLine(protocol.getSwFwVersion(), protocol.unitType))
                     {
-                        chbText = Program.GetLngString(LanguageForm.DELETE_REP_LINE); ;
+                        deleteRepCaption = Program.GetLngString(LanguageForm.DELETE_REP_LINE); ;
                     }
 
-                    lblDeleteRep.Invoke(new MethodInvoker(() => lblDeleteRep.Text = chbText));     //napise popisok na label
+                    lblDeleteRep.Invoke(new MethodInvoker(() => lblDeleteRep.Text = deleteRepCaption));     //napise popisok na label
                     // After the hardware type is known, the unit's setup is requested. The result
                     // arrives later through the setup-read events wired in UserInitialization.
                     this.protocol.TigerSetupReadRequest();

@@ -349,8 +349,7 @@ namespace peldadex
         private void doAfterSelectedIndexChanged()
         {
             SetNoiButton();
-            string lc_PERSONAL_INFORMATION = Lang.C_PERSONAL_INFORMATION;
-            this.lblPersonalInfo.Text = lc_PERSONAL_INFORMATION.ToUpper();
+            this.lblPersonalInfo.Text = Lang.C_PERSONAL_INFORMATION.ToUpper();
             RefreshPersonalInfoLabels();
             this.zgcOneGraph.Invalidate();
             MainForm.mainForm.graphsForm.zgcAllGraphs.Invalidate();
@@ -679,15 +678,15 @@ namespace peldadex
         #region PersonalInfo TextBox's
         private void lblPersonalInfo_Click(object sender, EventArgs e)
         {
-            ColapsePersonalInfoPanel();
+            TogglePersonalInfoPanel();
         }
 
         private void lblCancel_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            ColapsePersonalInfoPanel();
+            TogglePersonalInfoPanel();
         }
 
-        private void ColapsePersonalInfoPanel()
+        private void TogglePersonalInfoPanel()
         {
             // Toggles between the collapsed and expanded heights, so both the header and Cancel
             // fold or unfold the panel.

@@ -500,7 +500,7 @@ namespace peldadex
             // of 500 becomes 600. The rep's stored load must not be zero, or the factor becomes
             // infinite or NaN.
             int newLoad = modifyLoadForm.GetNewLoad();
-            double factorLoad = (double)newLoad / Convert.ToDouble(dsStationValues.Tables["dtLstvTable"].Rows[repTableI]["N_LOAD_REP_IN"]);
+            double factorLoad = newLoad / Convert.ToDouble(dsStationValues.Tables["dtLstvTable"].Rows[repTableI]["N_LOAD_REP_IN"]);
             dsStationValues.Tables["dtLstvTable"].Rows[repTableI]["N_LOAD_REP_IN"] = newLoad;
 
             // Stored values are parsed with the invariant culture so a decimal comma in the system
@@ -643,24 +643,24 @@ namespace peldadex
     {
       if (velDownKeep)
       {
-        if (isPressed > 2)
+        if (pressedTicks > 2)
         {
           vThreshold -= 0.05;
           UpdateEstMaxForce();
         }
-        isPressed++;
+        pressedTicks++;
       }
       else if (velUpKeep)
       {
-        if (isPressed > 2)
+        if (pressedTicks > 2)
         {
           vThreshold += 0.05;
           UpdateEstMaxForce();
         }
-        isPressed++;
+        pressedTicks++;
       }
       else
-        isPressed = 0;
+        pressedTicks = 0;
     }
 
     #endregion
