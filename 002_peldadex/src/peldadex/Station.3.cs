@@ -339,7 +339,7 @@ namespace peldadex
 
                 for(int x = 0; x < i_file.REPS.Count; x++)
                 {
-                    string graphValues = StationHelper.NormalizeDataString(i_file.REPS[x][8]);                    
+                    string graphValues = StationHelper.NormalizeDataString(i_file.REPS[x][RepPosition.DATA]);                    
                     DataStringTmpRepetion = graphValues;
 
                     // If the saved file numbers its first repetition 0, every repetition in it is
@@ -347,17 +347,17 @@ namespace peldadex
                     // for live data.
                     if(x == 0)
                     {
-                        int repInFile = int.Parse(i_file.REPS[x][0]);
+                        int repInFile = int.Parse(i_file.REPS[x][RepPosition.VALUE_ID]);
                         if (repInFile == 0)
                         {
                             c++;
                         }
                     }
 
-                    DataTable dtable = dataholder.CreateSourceTable(graphValues, double.Parse(i_file.REPS[x][1], CultureInfo.InvariantCulture), int.Parse(i_file.REPS[x][0]) + c);
+                    DataTable dtable = dataholder.CreateSourceTable(graphValues, double.Parse(i_file.REPS[x][RepPosition.LOAD_REP], CultureInfo.InvariantCulture), int.Parse(i_file.REPS[x][RepPosition.VALUE_ID]) + c);
                     dataholder.AddToDataSet(dtable);
 
-                    double peakFce = double.Parse(i_file.REPS[x][12], CultureInfo.InvariantCulture);
+                    double peakFce = double.Parse(i_file.REPS[x][RepPosition.PEAK_FORCE], CultureInfo.InvariantCulture);
                     // A missing or non-positive stored peak force falls back to
                     // DataHolder.maxForce.
                     if(peakFce <= 0)
@@ -365,12 +365,12 @@ namespace peldadex
                         peakFce = DataHolder.maxForce;
                     }
 
-                    DataRow row = AddRowRep(dsStationValues.Tables["dtLstvTable"], int.Parse(i_file.REPS[x][0]) + c, Convert.ToInt32(double.Parse(i_file.REPS[x][1])), DataHolder.maxDisplacement_m,
-                                            double.Parse(i_file.REPS[x][2], CultureInfo.InvariantCulture), double.Parse(i_file.REPS[x][3].Replace(',','.'), CultureInfo.InvariantCulture), double.Parse(i_file.REPS[x][4], CultureInfo.InvariantCulture), 
-                                            double.Parse(i_file.REPS[x][5], CultureInfo.InvariantCulture),
-                                            -1, double.Parse(i_file.REPS[x][6], CultureInfo.InvariantCulture),-1,
-                                            double.Parse(i_file.REPS[x][10], CultureInfo.InvariantCulture),-1, -1,
-                                            double.Parse(i_file.REPS[x][9], CultureInfo.InvariantCulture), int.Parse(i_file.REPS[x][11], CultureInfo.InvariantCulture), graphValues,peakFce);
+                    DataRow row = AddRowRep(dsStationValues.Tables["dtLstvTable"], int.Parse(i_file.REPS[x][RepPosition.VALUE_ID]) + c, Convert.ToInt32(double.Parse(i_file.REPS[x][RepPosition.LOAD_REP])), DataHolder.maxDisplacement_m,
+                                            double.Parse(i_file.REPS[x][RepPosition.AVERAGE_POWER], CultureInfo.InvariantCulture), double.Parse(i_file.REPS[x][RepPosition.AVERAGE_VELOCITY].Replace(',','.'), CultureInfo.InvariantCulture), double.Parse(i_file.REPS[x][RepPosition.PERC_AVG_POWER_VEL], CultureInfo.InvariantCulture), 
+                                            double.Parse(i_file.REPS[x][RepPosition.PEAK_POWER], CultureInfo.InvariantCulture),
+                                            -1, double.Parse(i_file.REPS[x][RepPosition.PEAK_VELOCITY], CultureInfo.InvariantCulture),-1,
+                                            double.Parse(i_file.REPS[x][RepPosition.AVG_PARTIAL_POWER], CultureInfo.InvariantCulture),-1, -1,
+                                            double.Parse(i_file.REPS[x][RepPosition.ECCEN_VEL], CultureInfo.InvariantCulture), int.Parse(i_file.REPS[x][RepPosition.PARTIAL_AVG_RANGE_REP], CultureInfo.InvariantCulture), graphValues,peakFce);
                     row["N_AVG_PARTIAL_POWER_CALC"] = row["N_AVG_PARTIAL_POWER"];
                     dsStationValues.Tables["dtLstvTable"].Rows.Add(row);                    
                 }

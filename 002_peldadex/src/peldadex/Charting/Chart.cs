@@ -62,7 +62,7 @@ namespace peldadex.Charting
         {
             // The fill colour for the selected repetition is chosen from its percentage against
             // the two limits.
-            Color color = ChartHelper.SetFillColor(_dataTableStationValues, i_rownumber, i_min_limit, i_max_limit);
+            Color color = ChartHelper.GetFillColor(_dataTableStationValues, i_rownumber, i_min_limit, i_max_limit);
 
 
             // This hidden control only plots the reference velocity curve so that AxisChange

@@ -22,7 +22,7 @@ namespace peldadex.Charting
             i_pane.GraphObjList.Add(textObj);
         }
 
-        public static Color SetFillColor(DataTable i_dt, int i_rownumber, int i_min_limit, int i_max_limit)
+        public static Color GetFillColor(DataTable i_dt, int i_rownumber, int i_min_limit, int i_max_limit)
         {
             // Alpha 100 keeps the fill semi-transparent, so the grid and reference curve show
             // through.

@@ -54,9 +54,9 @@ namespace peldadex.Charting
             {
                 // double.Parse uses the current culture, so the values must be formatted in that
                 // culture.
-                double load = double.Parse(i_stationvalues.Rows[i]["N_LOAD_REP"].ToString().ToString());
-                double power = double.Parse(i_stationvalues.Rows[i]["N_AVERAGE_POWER"].ToString().ToString());
-                double velocity = double.Parse(i_stationvalues.Rows[i]["N_AVERAGE_VELOCITY"].ToString().ToString());
+                double load = double.Parse(i_stationvalues.Rows[i]["N_LOAD_REP"].ToString());
+                double power = double.Parse(i_stationvalues.Rows[i]["N_AVERAGE_POWER"].ToString());
+                double velocity = double.Parse(i_stationvalues.Rows[i]["N_AVERAGE_VELOCITY"].ToString());
 
                 // Rows with the same load are merged into one point that keeps the maximum power
                 // and velocity.
@@ -174,7 +174,7 @@ namespace peldadex.Charting
         /// <param name="velocity">The velocity</param>
         public void AddMassPoint(double load, double power, double velocity)
         {
-            bool bFhandled = true;
+            bool bNewMass = true;
 
             // See if we can put this point where there is one with the same mass
             for (int i = 0; i < massPointList.Count; i++)
@@ -195,13 +195,13 @@ namespace peldadex.Charting
                     }
 
                     massPointList[i] = msp;
-                    bFhandled = false;
+                    bNewMass = false;
                 }
             }
 
             // A load not seen before is added as a new point with its values as the initial
             // maxima.
-            if (bFhandled)
+            if (bNewMass)
             {
                 // not found behind an existing data point, so create a new one
                 SMassPoint massPoint;

@@ -90,12 +90,9 @@ namespace peldadex.Classes
                     XmlNodeList reps = node.SelectNodes("/sets/set/rep");
                     foreach (XmlNode child in reps)
                     {
-                        // Slot layout: 0 id, 1 load, 2 avg power, 3 avg velocity, 4 percent power,
-                        // 5 peak power, 6 peak velocity, 7 percent velocity, 8 inner text, 9
-                        // eccentric velocity, 10 partial power, 11 partial range, 12 peak force.
-                        String[] r = new String[13];
+                        String[] r = new String[RepPosition.RepPositionCount];
                         
-                        r[0] = child.Attributes["N_VALUE_ID"].Value.ToString();
+                        r[RepPosition.VALUE_ID] = child.Attributes["N_VALUE_ID"].Value.ToString();
 
                             // A rep without N_LOAD_REP inherits the most recent load, either the
                             // set's N_LOAD or the previous rep's override, because LOAD is
@@ -105,30 +102,30 @@ namespace peldadex.Classes
                             {
                                 LOAD = child.Attributes["N_LOAD_REP"].Value.ToString();
                             }
-                        r[1] = LOAD;
+                        r[RepPosition.LOAD_REP] = LOAD;
 
-                        r[2] = child.Attributes["N_AVERAGE_POWER"].Value.ToString();
-                        r[3] = child.Attributes["N_AVERAGE_VELOCITY"].Value.ToString();
-                        r[4] = child.Attributes["N_PERCENT_POWER"].Value.ToString();
-                        r[5] = child.Attributes["N_PEAK_POWER"].Value.ToString();
-                        r[6] = child.Attributes["N_PEAK_VELOCITY"].Value.ToString();
-                        r[7] = child.Attributes["N_PERCENT_VELOCITY"].Value.ToString();
+                        r[RepPosition.AVERAGE_POWER] = child.Attributes["N_AVERAGE_POWER"].Value.ToString();
+                        r[RepPosition.AVERAGE_VELOCITY] = child.Attributes["N_AVERAGE_VELOCITY"].Value.ToString();
+                        r[RepPosition.PERC_AVG_POWER_VEL] = child.Attributes["N_PERCENT_POWER"].Value.ToString();
+                        r[RepPosition.PEAK_POWER] = child.Attributes["N_PEAK_POWER"].Value.ToString();
+                        r[RepPosition.PEAK_VELOCITY] = child.Attributes["N_PEAK_VELOCITY"].Value.ToString();
+                        r[RepPosition.PERCENT_PEAK_VELOCITY] = child.Attributes["N_PERCENT_VELOCITY"].Value.ToString();
                         // InnerText covers the whole rep element, which in saved files is the
                         // i_data child written from N_DATA_REP.
-                        r[8] = child.InnerText;
+                        r[RepPosition.DATA] = child.InnerText;
 
                         // Eccentric velocity and peak force are optional and default to "0.0"; the
                         // other rep attributes are required and a missing one throws a
                         // NullReferenceException that the XmlException handler does not catch.
                         XmlAttribute eccVel = child.Attributes["N_ECCEN_VEL"];
                         if (eccVel != null)
-                            r[9] = child.Attributes["N_ECCEN_VEL"].Value.ToString();
+                            r[RepPosition.ECCEN_VEL] = child.Attributes["N_ECCEN_VEL"].Value.ToString();
                         else
                         {
-                            r[9] = "0.0";
+                            r[RepPosition.ECCEN_VEL] = "0.0";
                         }
 
-                        r[10] = child.Attributes["N_AVG_PARTIAL_POWER"].Value.ToString();
+                        r[RepPosition.AVG_PARTIAL_POWER] = child.Attributes["N_AVG_PARTIAL_POWER"].Value.ToString();
 
                         // Same carry-forward rule as the load: a per-rep range replaces
                         // PARTIAL_RANGE and stays in force for later reps that lack the attribute,
@@ -138,13 +135,13 @@ namespace peldadex.Classes
                         {
                             PARTIAL_RANGE = child.Attributes["N_PARTIAL_AVG_RANGE_REP"].Value.ToString();
                         }
-                        r[11] = PARTIAL_RANGE;
+                        r[RepPosition.PARTIAL_AVG_RANGE_REP] = PARTIAL_RANGE;
 
                         XmlAttribute xmlPeakForce = child.Attributes["N_PEAK_FORCE"];
-                        r[12] = "0.0";
+                        r[RepPosition.PEAK_FORCE] = "0.0";
                         if (xmlPeakForce != null)
                         {
-                            r[12] = child.Attributes["N_PEAK_FORCE"].Value.ToString();
+                            r[RepPosition.PEAK_FORCE] = child.Attributes["N_PEAK_FORCE"].Value.ToString();
                         }
 
 
@@ -237,7 +234,7 @@ namespace peldadex.Classes
             EXCERSIZE_NAME = i_excersise;
             SPORT_NAME = i_group;
             LOAD = i_load.ToString();
-            LOAD_UNIT = i_load_unit.ToString();
+            LOAD_UNIT = i_load_unit;
             NOTE = i_note;
             FILTER = i_filter.ToString();
             AUDIO_MIN = i_audio_min.ToString();
@@ -449,7 +446,7 @@ namespace peldadex.Classes
 
             String fullPathFileCmp = i_dirCmp + i_fileCmp;
             try {
-                XmlElement person = doc.CreateElement("set");
+                XmlElement setElement = doc.CreateElement("set");
 
                 XmlAttribute xmldate = doc.CreateAttribute("D_TRY");
                 // The stored date is the save moment in the current culture's format, not the time
@@ -486,16 +483,16 @@ namespace peldadex.Classes
                 XmlAttribute xmlpa_range = doc.CreateAttribute("N_PARTIAL_AVG_RANGE");
                 xmlpa_range.Value = this.PARTIAL_RANGE;
 
-                person.SetAttributeNode(xmldate);
-                person.SetAttributeNode(xmlsport);
-                person.SetAttributeNode(xmlman);
-                person.SetAttributeNode(xmlexcersise);
-                person.SetAttributeNode(xmlnote);
-                person.SetAttributeNode(xmlload);
-                person.SetAttributeNode(xmlloadUnit);
-                person.SetAttributeNode(xmlfilter);
-                person.SetAttributeNode(xmlmax);
-                person.SetAttributeNode(xmlmin);
+                setElement.SetAttributeNode(xmldate);
+                setElement.SetAttributeNode(xmlsport);
+                setElement.SetAttributeNode(xmlman);
+                setElement.SetAttributeNode(xmlexcersise);
+                setElement.SetAttributeNode(xmlnote);
+                setElement.SetAttributeNode(xmlload);
+                setElement.SetAttributeNode(xmlloadUnit);
+                setElement.SetAttributeNode(xmlfilter);
+                setElement.SetAttributeNode(xmlmax);
+                setElement.SetAttributeNode(xmlmin);
                 // VBT attributes are written only for VBT sets, which is why ReadData treats them
                 // as optional.
                 if (this.IS_VBT_TRAINIG == "YES")
@@ -511,12 +508,12 @@ namespace peldadex.Classes
 
                     XmlAttribute xmlVBT = doc.CreateAttribute("N_IS_VBT_TRAINIG");
                     xmlVBT.Value = this.IS_VBT_TRAINIG;
-                    person.SetAttributeNode(xmlVBTmax);
-                    person.SetAttributeNode(xmlVBTmin);
-                    person.SetAttributeNode(xmlVBTtargetVel);
-                    person.SetAttributeNode(xmlVBT);
+                    setElement.SetAttributeNode(xmlVBTmax);
+                    setElement.SetAttributeNode(xmlVBTmin);
+                    setElement.SetAttributeNode(xmlVBTtargetVel);
+                    setElement.SetAttributeNode(xmlVBT);
                 }
-                person.SetAttributeNode(xmlpa_range);
+                setElement.SetAttributeNode(xmlpa_range);
                
 
                 //dataGridSaved value part
@@ -524,26 +521,26 @@ namespace peldadex.Classes
                 {
                     XmlElement child = doc.CreateElement("rep");
 
-                    XmlAttribute xml1 = doc.CreateAttribute("N_VALUE_ID");
-                    xml1.Value = _data.Rows[i]["N_VALUE_ID"].ToString();
+                    XmlAttribute xmlValueId = doc.CreateAttribute("N_VALUE_ID");
+                    xmlValueId.Value = _data.Rows[i]["N_VALUE_ID"].ToString();
 
-                    XmlAttribute xml2 = doc.CreateAttribute("N_LOAD_REP");
-                    xml2.Value = _data.Rows[i]["N_LOAD_REP"].ToString();
-                    XmlAttribute xml3 = doc.CreateAttribute("N_AVERAGE_POWER");
-                    xml3.Value = _data.Rows[i]["N_AVERAGE_POWER"].ToString();
-                    XmlAttribute xml4 = doc.CreateAttribute("N_AVERAGE_VELOCITY");
-                    xml4.Value = _data.Rows[i]["N_AVERAGE_VELOCITY"].ToString();
-                    XmlAttribute xml5 = doc.CreateAttribute("N_PERCENT_POWER");
+                    XmlAttribute xmlLoadRep = doc.CreateAttribute("N_LOAD_REP");
+                    xmlLoadRep.Value = _data.Rows[i]["N_LOAD_REP"].ToString();
+                    XmlAttribute xmlAvgPower = doc.CreateAttribute("N_AVERAGE_POWER");
+                    xmlAvgPower.Value = _data.Rows[i]["N_AVERAGE_POWER"].ToString();
+                    XmlAttribute xmlAvgVelocity = doc.CreateAttribute("N_AVERAGE_VELOCITY");
+                    xmlAvgVelocity.Value = _data.Rows[i]["N_AVERAGE_VELOCITY"].ToString();
+                    XmlAttribute xmlPercentPower = doc.CreateAttribute("N_PERCENT_POWER");
                     // Column names differ from attribute names here and below:
                     // N_PERC_AVG_POWER_VEL is stored as N_PERCENT_POWER and
                     // N_PERCENT_PEAK_VELOCITY as N_PERCENT_VELOCITY.
-                    xml5.Value = _data.Rows[i]["N_PERC_AVG_POWER_VEL"].ToString();
-                    XmlAttribute xml6 = doc.CreateAttribute("N_PEAK_POWER");
-                    xml6.Value = _data.Rows[i]["N_PEAK_POWER"].ToString();
-                    XmlAttribute xml7 = doc.CreateAttribute("N_PEAK_VELOCITY");
-                    xml7.Value = _data.Rows[i]["N_PEAK_VELOCITY"].ToString();
-                    XmlAttribute xml8 = doc.CreateAttribute("N_PERCENT_VELOCITY");
-                    xml8.Value = _data.Rows[i]["N_PERCENT_PEAK_VELOCITY"].ToString();
+                    xmlPercentPower.Value = _data.Rows[i]["N_PERC_AVG_POWER_VEL"].ToString();
+                    XmlAttribute xmlPeakPower = doc.CreateAttribute("N_PEAK_POWER");
+                    xmlPeakPower.Value = _data.Rows[i]["N_PEAK_POWER"].ToString();
+                    XmlAttribute xmlPeakVelocity = doc.CreateAttribute("N_PEAK_VELOCITY");
+                    xmlPeakVelocity.Value = _data.Rows[i]["N_PEAK_VELOCITY"].ToString();
+                    XmlAttribute xmlPercentVelocity = doc.CreateAttribute("N_PERCENT_VELOCITY");
+                    xmlPercentVelocity.Value = _data.Rows[i]["N_PERCENT_PEAK_VELOCITY"].ToString();
                     
                     XmlAttribute xmlEccVeloc = doc.CreateAttribute("N_ECCEN_VEL");
                     xmlEccVeloc.Value = _data.Rows[i]["N_ECCEN_VEL"].ToString();
@@ -560,14 +557,14 @@ namespace peldadex.Classes
                     xmlPeakForce.Value = _data.Rows[i]["N_PEAK_FORCE"].ToString();
 
 
-                    child.SetAttributeNode(xml1);
-                    child.SetAttributeNode(xml2);
-                    child.SetAttributeNode(xml3);
-                    child.SetAttributeNode(xml4);
-                    child.SetAttributeNode(xml5);
-                    child.SetAttributeNode(xml6);
-                    child.SetAttributeNode(xml7);
-                    child.SetAttributeNode(xml8);
+                    child.SetAttributeNode(xmlValueId);
+                    child.SetAttributeNode(xmlLoadRep);
+                    child.SetAttributeNode(xmlAvgPower);
+                    child.SetAttributeNode(xmlAvgVelocity);
+                    child.SetAttributeNode(xmlPercentPower);
+                    child.SetAttributeNode(xmlPeakPower);
+                    child.SetAttributeNode(xmlPeakVelocity);
+                    child.SetAttributeNode(xmlPercentVelocity);
                     child.SetAttributeNode(xmlEccVeloc);
                     child.SetAttributeNode(xmlPartPowAvg);
                     child.SetAttributeNode(xmlPartPowAvg_perc);
@@ -580,9 +577,9 @@ namespace peldadex.Classes
 
                     child.AppendChild(data);
 
-                    person.AppendChild(child);
+                    setElement.AppendChild(child);
                 }
-                root.AppendChild(person);
+                root.AppendChild(setElement);
 
                 //Write competition table if is any
                 if (CompetitionForm.competitors.Count > 0 && Station.isCircTrain)

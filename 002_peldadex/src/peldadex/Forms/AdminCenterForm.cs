@@ -116,15 +116,15 @@ namespace peldadex.Forms
       ComPortsAlias comportalias = FindSelectedComPortsAlias();
       if (comportalias != null)
       {
-        bool flag = true;
+        bool canDelete = true;
         // An alias may be deleted only while its port key matches no DeviceID in the
         // connected-port list.
         for (int index = 0; index < MainForm.mainForm.comPortInfoList.Count; ++index)
         {
           if (comportalias.COM_PORT_KEY_STRING == MainForm.mainForm.comPortInfoList[index].DeviceID)
-            flag = false;
+            canDelete = false;
         }
-        if (flag)
+        if (canDelete)
         {
           ComPortsAliasRepo.Delete(comportalias);
           FillComPortsAliasFromDB(false);
@@ -143,16 +143,16 @@ namespace peldadex.Forms
     {
       if (!Visible)
         return;
-      bool flag = false;
+      bool badLocation = false;
       if (Location.X < Owner.Location.X)
-        flag = true;
+        badLocation = true;
       if (Location.X > Owner.Location.X + Owner.Width)
-        flag = true;
+        badLocation = true;
       if (Location.Y < Owner.Location.Y)
-        flag = true;
+        badLocation = true;
       if (Location.Y > Owner.Location.Y + Owner.Height)
-        flag = true;
-      if (!flag)
+        badLocation = true;
+      if (!badLocation)
         return;
       Location = Owner.Location;
     }

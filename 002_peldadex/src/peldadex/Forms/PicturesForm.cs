@@ -222,8 +222,8 @@ namespace peldadex.Forms
 
             for (int pictureID = 0; pictureID < listOfPictures.Count; pictureID++) 
             {
-                Sport myTraineeId = listOfPictures[pictureID];
-                AddPicture(pictureID, listOfPictures.Count, myTraineeId.S_SPORT_NAME, myTraineeId.B_PICTURE, MainForm.mainForm.myStation.cmbSport.SelectedIndex);
+                Sport sport = listOfPictures[pictureID];
+                AddPicture(pictureID, listOfPictures.Count, sport.S_SPORT_NAME, sport.B_PICTURE, MainForm.mainForm.myStation.cmbSport.SelectedIndex);
             }
             this.Show();
 
@@ -239,8 +239,8 @@ namespace peldadex.Forms
 
             for (int pictureID = 0; pictureID < listOfPictures.Count; pictureID++)
             {
-                Trainee myTraineeId = listOfPictures[pictureID];
-                AddPicture(pictureID, listOfPictures.Count, myTraineeId.S_NAME, myTraineeId.B_PICTURE, MainForm.mainForm.myStation.cmbTrainee.SelectedIndex);
+                Trainee trainee = listOfPictures[pictureID];
+                AddPicture(pictureID, listOfPictures.Count, trainee.S_NAME, trainee.B_PICTURE, MainForm.mainForm.myStation.cmbTrainee.SelectedIndex);
             }
             this.Show();
 
@@ -256,8 +256,8 @@ namespace peldadex.Forms
 
             for (int pictureID = 0; pictureID < listOfPictures.Count; pictureID++)
             {
-                Exercise myExerciseId = listOfPictures[pictureID];
-                AddPicture(pictureID, listOfPictures.Count, myExerciseId.S_NAME, myExerciseId.B_PICTURE, MainForm.mainForm.myStation.cmbExcersise.SelectedIndex);
+                Exercise exercise = listOfPictures[pictureID];
+                AddPicture(pictureID, listOfPictures.Count, exercise.S_NAME, exercise.B_PICTURE, MainForm.mainForm.myStation.cmbExcersise.SelectedIndex);
             }
             this.Show();
         }
