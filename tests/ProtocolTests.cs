@@ -82,7 +82,7 @@ public class ProtocolTests
             string file = Connect("unit XtendoVBT 1 4 3950 0", Rep40, Rep60);
             Assert.True(ProgramFixture.WaitUntil(() => Rows().Count == 2));
 
-            // The selected line's delete (Station.3.cs DeleteRepFromDevice): the unit answers with
+            // The selected line's delete (Station.Training.cs DeleteRepFromDevice): the unit answers with
             // the index and Station removes the row whose N_VALUE_ID is index + 1.
             ProgramFixture.Ui(() => Invoke(station, "DeleteRepFromDevice", 0));
             Assert.True(ProgramFixture.WaitUntil(() => Rows().Count == 1 && (double)Rows()[0]["N_AVERAGE_POWER"] == 445));

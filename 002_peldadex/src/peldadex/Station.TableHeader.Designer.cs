@@ -13,7 +13,7 @@ namespace peldadex
 {
   public partial class Station : UserControl
   {
-    private void InitializeComponentPart3()
+    private void InitializeTableHeader()
     {
       lAudioMinSub.Cursor = Cursors.Hand;
       lAudioMinSub.Font = new Font("Microsoft Sans Serif", 14f, FontStyle.Bold, GraphicsUnit.Pixel, 0);

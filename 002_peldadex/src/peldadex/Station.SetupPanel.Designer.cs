@@ -7,7 +7,7 @@ namespace peldadex
 {
     public partial class Station : System.Windows.Forms.UserControl
     {
-        private void InitializeComponentPart2()
+        private void InitializeSetupPanel()
         {
             this.alphaGradientPanel1.Controls.Add(this.rbShowPeakForce);
             this.alphaGradientPanel1.Controls.Add(this.rbShowAVGPowerPartial);

@@ -14,7 +14,7 @@ using BlueActivity.Controls;
 using System.Data.SQLite;
 namespace peldadex {
     partial class Station {
-        private void InitializeComponentPart4() {
+        private void InitializePersonalInfo() {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(Station));
             this.agpPersonalInfoHeader.GradientWrapMode = System.Drawing.Drawing2D.WrapMode.Tile;
             this.agpPersonalInfoHeader.Grayscale = false;

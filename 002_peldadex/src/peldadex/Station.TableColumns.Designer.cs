@@ -14,7 +14,7 @@ namespace peldadex
 
     public partial class Station
     {
-        private void InitializeComponentPart5()
+        private void InitializeTableColumns()
         {
             this.txcAverageVelocity.ChunkValue = 100;
             this.txcAverageVelocity.ColoringType = XPTable.Models.ColoringType.Column;
