@@ -1,5 +1,5 @@
 // Replaces the XPTable grid control library (a customised fork that no registry serves).
-// Written from its callers in 002_peldadex: only the members they use. The table draws its
+// Written from its callers in peldadex: only the members they use. The table draws its
 // header and rows (progress columns as a coloured bar with the value), scrolls, selects one row
 // with the mouse and the Up/Down keys, and raises the events the Station handles.
 using System;
