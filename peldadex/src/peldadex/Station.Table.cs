@@ -419,8 +419,8 @@ namespace peldadex
                     }
                     prevLoad = currLoad;
 
-                    // The two decimals are shown unless the value is already whole. Example: 42.37 shows "42.37",
-                    // and 42.0 shows "42".
+                    // The two decimals are shown unless the value is already whole. Example: 42.37
+                    // shows "42.37", and 42.0 shows "42".
                     exactDisp = Convert.ToDouble(dataRow["N_DISP_REP"]);
                     roundedDisp = Convert.ToInt32(dataRow["N_DISP_REP"]);
                     // A displacement that rounds to 0 or below is shown blank.
