@@ -99,6 +99,8 @@ public class ProtocolTests
             ProgramFixture.Ui(() => Invoke(ProgramFixture.Form, "OnReadMemory"));
             Assert.True(ProgramFixture.WaitUntil(() => station.protocol.repetionCount == 0));
             Assert.Equal(0, ProgramFixture.Ui(() => Rows().Count));
+            // The reset leaves the table's "NO." column header at its language text.
+            Assert.Equal(Program.GetLngString(LanguageForm.NUM_ABR_LINE), ProgramFixture.Ui(() => Label(station, "lblNoT").Text));
         }
         finally { Disconnect(); }
     }

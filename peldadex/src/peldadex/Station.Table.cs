@@ -64,7 +64,7 @@ namespace peldadex
 
             lblNoT.Invoke(new MethodInvoker(delegate
             {
-                lblNoT.Text = "0";
+                lblPercent.Text = "0";
             }));
 
             lblGraphNotAvailable.Invoke(new MethodInvoker(delegate
